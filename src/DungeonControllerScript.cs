@@ -1,0 +1,482 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class DungeonControllerScript : MonoBehaviour {
+
+	/// <summary>
+	/// Moves the equipped item in slot unequipItemID back to the end of the inventory and removes
+	/// its bonuses from the hero. A value of -1 or below means no slot is chosen.
+	/// </summary>
+	void DungeonUnequipSelectedItem() {
+		if (unequipItemID > -1) {
+			// Runs only when the inventory has a free slot. Otherwise the item stays equipped and
+			// a message is shown.
+			if (players[charNumber].InventoryContor < players[charNumber].Inventory.Length) {	
+				Items tempEquipedItems = players[charNumber].EqupedItems[unequipItemID];
+				players[charNumber].Strength -= tempEquipedItems.GiveStrength;
+				players[charNumber].Intelligence -= tempEquipedItems.GiveIntelligence;
+				players[charNumber].Wisdom -= tempEquipedItems.GiveWisdom;
+				players[charNumber].Constitution -= tempEquipedItems.GiveConstitution;
+				players[charNumber].Charisma -= tempEquipedItems.GiveCharisma;
+				players[charNumber].Dexterity -= tempEquipedItems.GiveDexterity;
+				players[charNumber].DamageMin -= tempEquipedItems.MinimumDamage;
+				players[charNumber].DamageMax -= tempEquipedItems.MaximumDamage;
+				players[charNumber].Armor -= tempEquipedItems.GiveArmor;
+
+				// The count is raised first and the item is written at count-1, so it is appended
+				// after the last item.
+				players[charNumber].InventoryContor += 1;
+				players[charNumber].Inventory[players[charNumber].InventoryContor-1] = tempEquipedItems;
+
+				// The slot is reset to the ID 0 "None" placeholder, which the equip code treats as
+				// empty.
+				players[charNumber].EqupedItems[unequipItemID] = new Items(0, 0, "None", "None", false, true, 1, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, false, "None", 1, 100);
+				equipedArmors[unequipItemID].gameObject.SetActive(false); //when the user unequips the item, the picture from the body appears to disapear
+
+
+				// Scrolls right until the new last item is inside the six-icon window. For
+				// example, count 9 with offset 0 ends at offset 3. The step scrolls under the same
+				// inequality this loop tests, so the loop stops. It runs at least once, which also
+				// refreshes the arrows when no scroll is needed.
+				do {
+					DungeonMoveItemsInInventory(false);
+				} while(players[charNumber].InventoryScrolledContor + 6 < players[charNumber].InventoryContor);
+				// The newly added item becomes the selection.
+				players[charNumber].InventoryCurrentlySelected = players[charNumber].InventoryContor-1;
+				LoadSpritesWithArrows(charNumber);
+
+				//when the user adds the item it reveals new slot where to write the item
+				inventoryItemIcons[0].gameObject.SetActive(true);
+				inventoryItemIcons[1].gameObject.SetActive(true);
+				inventoryItemIcons[2].gameObject.SetActive(true);
+				inventoryItemIcons[3].gameObject.SetActive(true);
+				inventoryItemIcons[4].gameObject.SetActive(true);
+				inventoryItemIcons[5].gameObject.SetActive(true);
+				// Icons past the last item are hidden. With count 3 and offset 0, icons 3 to 5 go
+				// off. Icon 0 and the info box go off only when the inventory is empty.
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 6) {
+					inventoryItemIcons[5].gameObject.SetActive(false);
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 5) {
+						inventoryItemIcons[4].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 4) {
+						inventoryItemIcons[3].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 3) {
+						inventoryItemIcons[2].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 2) {
+						inventoryItemIcons[1].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 1) {
+						inventoryItemIcons[0].gameObject.SetActive(false);
+						inventoryInfoBox.SetActive(false);
+					}
+				}
+
+				LoadInto3DTexts(charNumber);
+			}
+			else {
+				GameObject tempFloatingText = Instantiate(equipedOrSoldFloatingText, new Vector3(gearSubMenu.transform.position.x, gearSubMenu.transform.position.y+7.5f, gearSubMenu.transform.position.z), Quaternion.identity) as GameObject; //used when character doesn't have enough inventory space for the item
+				tempFloatingText.GetComponent<TextMesh>().text = "Not enough inventory space!";
+			}
+		}
+	}
+
+
+
+
+	public void DungeonChangeEquipedItemWithInventoryItem() { //Here has to happen the logic where items are equipped and then swaped unequiped or only equiped!
+		// ID 11 is a potion. It changes only the six attributes, never damage or armour, and is
+		// consumed through DungeonShiftItemsInInventory.
+		if (players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID == 11) { //first logic statement is when the parsed item in the inventory is a potion
+			if (soundOn) {
+				AudioSource.PlayClipAtPoint(potionDrinkAudio, mainCameraTransform.position, soundVolume);
+			}
+			players[charNumber].Strength += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveStrength;
+			players[charNumber].Intelligence += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveIntelligence;
+			players[charNumber].Wisdom += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveWisdom;
+			players[charNumber].Constitution += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveConstitution;
+			players[charNumber].Charisma += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveCharisma;
+			players[charNumber].Dexterity += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveDexterity;
+			DungeonShiftItemsInInventory();
+			LoadInto3DTexts(charNumber);
+		}
+		else if (players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID == 12) { //second logic statement is when the item is skill book
+			// A skill book is used only when both the Intelligence and Wisdom minimums are met.
+			// When they are not, nothing changes and no message appears.
+			if (players[charNumber].Intelligence >= players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].MinimumIntelligence && players[charNumber].Wisdom >= players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].MinimumWisdom) {
+				if (soundOn) {
+					AudioSource.PlayClipAtPoint(bookReadAudio, mainCameraTransform.position, soundVolume);
+				}
+				players[charNumber].Strength += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveStrength;
+				players[charNumber].Intelligence += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveIntelligence;
+				players[charNumber].Wisdom += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveWisdom;
+				players[charNumber].Constitution += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveConstitution;
+				players[charNumber].Charisma += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveCharisma;
+				players[charNumber].Dexterity += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveDexterity;
+				DungeonShiftItemsInInventory();
+				LoadInto3DTexts(charNumber);
+			}
+		}
+		else { //this else statement contains the logic for the armor, swords and rings!
+			// Inventory IDs are turned into EqupedItems slots. ID 5 gives slot 4 and ID 7 gives
+			// slot 6. Anything above 7 moves up one more, so ID 8 gives slot 8 and ID 9 gives slot
+			// 9. Slot 7 never comes out of this mapping and is only reached through the
+			// second-ring step below.
+			int itemSlotFromDatabase = players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID-1; //the Database doesn't have the "none" so I have to minus the value to fit..
+			if (itemSlotFromDatabase > 6) { //the "if" statements remove the "none" part that is in the Database but not in EquipedItems[]...
+				itemSlotFromDatabase += 1;
+			}
+
+			// A ring goes to slot 6 when it is free, otherwise to slot 7. When both are taken, the
+			// player picks the slot in a message box, and the return happens before any stat has
+			// been changed.
+			if (itemSlotFromDatabase == 6) { //this "if" statement checks if there is a ring equiped
+				if (players[charNumber].EqupedItems[itemSlotFromDatabase].ID > 0) { //first ring slot
+					itemSlotFromDatabase += 1;
+					if (players[charNumber].EqupedItems[itemSlotFromDatabase].ID > 0) { //second ring slot
+						ringSlotChoosen = players[charNumber].InventoryCurrentlySelected;
+						ringSelectionMessageBox.SetActive(true); //opens the menu where you choose which ring slot slot you want to send the selected ring to!!!
+						return;
+					}
+				}
+			}
+			else { //else statement happens only if the equiped item isn't a ring (ring has it's own logic)
+				// The outgoing item's bonuses are taken off before the requirement check, so the
+				// new item's requirements are judged without them. If the check fails, they are
+				// added back in the "Not enough stats!" branch.
+				if (players[charNumber].EqupedItems[itemSlotFromDatabase].ID > 0) { //if the slot is in fact empty the stats won't have to be removed!
+					Items tempEquipedItem = players[charNumber].EqupedItems[itemSlotFromDatabase];
+					players[charNumber].Strength -= tempEquipedItem.GiveStrength;
+					players[charNumber].Intelligence -= tempEquipedItem.GiveIntelligence;
+					players[charNumber].Wisdom -= tempEquipedItem.GiveWisdom;
+					players[charNumber].Constitution -= tempEquipedItem.GiveConstitution;
+					players[charNumber].Charisma -= tempEquipedItem.GiveCharisma;
+					players[charNumber].Dexterity -= tempEquipedItem.GiveDexterity;
+					players[charNumber].DamageMin -= tempEquipedItem.MinimumDamage;
+					players[charNumber].DamageMax -= tempEquipedItem.MaximumDamage;
+					players[charNumber].Armor -= tempEquipedItem.GiveArmor;
+				}
+			}
+
+
+			// A ring never gets here with an occupied slot, because both ring slots full already
+			// returned above. So rings only take the empty-slot equip path.
+			if (DungeonAllStatsAreOkay(players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected])) { //this if checks if all requirements for stats are met!!!
+				if (players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID == 9) {
+					if (soundOn) {
+						AudioSource.PlayClipAtPoint(swordAudio, mainCameraTransform.position, soundVolume);
+					}
+				}
+				else if (players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID == 10) {
+					if (soundOn) {
+						AudioSource.PlayClipAtPoint(shieldAudio, mainCameraTransform.position, soundVolume);
+					}
+				}
+				else if (players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID == 7 || players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].ID == 8) {
+					if (soundOn) {
+						AudioSource.PlayClipAtPoint(ringAudio, mainCameraTransform.position, soundVolume);
+					}
+				}
+				else {
+					if (soundOn) {
+						AudioSource.PlayClipAtPoint(armorEquipAudio, mainCameraTransform.position, soundVolume);
+					}
+				}
+				// Empty slots hold the "None" placeholder with ID 0, which is why the test is ID
+				// <= 0.
+				if (players[charNumber].EqupedItems[itemSlotFromDatabase].ID <= 0) { //if there is no item equiped the item is equiped and the item icons are pulled together
+					players[charNumber].Strength += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveStrength;
+					players[charNumber].Intelligence += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveIntelligence;
+					players[charNumber].Wisdom += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveWisdom;
+					players[charNumber].Constitution += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveConstitution;
+					players[charNumber].Charisma += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveCharisma;
+					players[charNumber].Dexterity += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveDexterity;
+					players[charNumber].DamageMin += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].MinimumDamage;
+					players[charNumber].DamageMax += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].MaximumDamage;
+					players[charNumber].Armor += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveArmor;
+					players[charNumber].EqupedItems[itemSlotFromDatabase] = players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected];
+					equipedArmors[itemSlotFromDatabase].gameObject.SetActive(true);
+					equipedArmors[itemSlotFromDatabase].sprite = armors[players[charNumber].EqupedItems[itemSlotFromDatabase].Picture];
+					GameObject tempFloatingText = Instantiate(equipedOrSoldFloatingText, new Vector3(portraitMenu.transform.position.x, portraitMenu.transform.position.y+7.5f, -1), Quaternion.identity) as GameObject;
+					tempFloatingText.GetComponent<TextMesh>().text = "Equipped!";
+
+
+					DungeonShiftItemsInInventory();
+				}
+				else { //if there is an item equiped the items are swapped with one another
+					Items tempEquipedItem = players[charNumber].EqupedItems[itemSlotFromDatabase];
+					// Only the new item's bonuses are added here. The old item's bonuses were
+					// already subtracted above, so subtracting them again would count them twice.
+					players[charNumber].Strength += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveStrength;
+					players[charNumber].Intelligence += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveIntelligence;
+					players[charNumber].Wisdom += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveWisdom;
+					players[charNumber].Constitution += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveConstitution;
+					players[charNumber].Charisma += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveCharisma;
+					players[charNumber].Dexterity += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveDexterity;
+					players[charNumber].DamageMin += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].MinimumDamage;
+					players[charNumber].DamageMax += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].MaximumDamage;
+					players[charNumber].Armor += players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].GiveArmor;
+					players[charNumber].EqupedItems[itemSlotFromDatabase] = players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected];
+					equipedArmors[itemSlotFromDatabase].sprite = armors[players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].Picture];
+
+					// The previously equipped item takes the selected inventory slot, so the
+					// inventory count stays the same on a swap.
+					players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected] = tempEquipedItem;
+					// Icons form a window six wide. The icon index is the selection minus the
+					// scroll offset, so selection 8 with offset 3 is icon 5.
+					inventoryItemIcons[players[charNumber].InventoryCurrentlySelected-players[charNumber].InventoryScrolledContor].sprite = armors[tempEquipedItem.Picture];
+					GameObject tempFloatingText = Instantiate(equipedOrSoldFloatingText, new Vector3(portraitMenu.transform.position.x, portraitMenu.transform.position.y+7.5f, -1), Quaternion.identity) as GameObject;
+					tempFloatingText.GetComponent<TextMesh>().text = "Swapped!";
+				}
+
+				LoadInto3DTexts(charNumber);
+			}
+			else {
+				// Stats were only subtracted for non-ring slots, so they are restored only for
+				// those. Restoring for slots 6 or 7 would add bonuses that were never removed.
+				if (itemSlotFromDatabase != 6 && itemSlotFromDatabase != 7) { //this is just for the logic of rings, you can't have a ring up here and it could give an exception...
+					if (players[charNumber].EqupedItems[itemSlotFromDatabase].ID > 0) {
+						Items tempEquipedItem = players[charNumber].EqupedItems[itemSlotFromDatabase];
+						players[charNumber].Strength += tempEquipedItem.GiveStrength;
+						players[charNumber].Intelligence += tempEquipedItem.GiveIntelligence;
+						players[charNumber].Wisdom += tempEquipedItem.GiveWisdom;
+						players[charNumber].Constitution += tempEquipedItem.GiveConstitution;
+						players[charNumber].Charisma += tempEquipedItem.GiveCharisma;
+						players[charNumber].Dexterity += tempEquipedItem.GiveDexterity;
+						players[charNumber].DamageMin += tempEquipedItem.MinimumDamage;
+						players[charNumber].DamageMax += tempEquipedItem.MaximumDamage;
+						players[charNumber].Armor += tempEquipedItem.GiveArmor;
+					}
+
+				}
+				
+				GameObject tempFloatingText = Instantiate(equipedOrSoldFloatingText, new Vector3(portraitMenu.transform.position.x, portraitMenu.transform.position.y+7.5f, -1), Quaternion.identity) as GameObject;
+				tempFloatingText.GetComponent<TextMesh>().text = "Not enough stats!";
+			}
+			// The selected slot may now hold a different item after a swap or shift, so an open
+			// info box is reloaded.
+			if (infoMessageBox.activeSelf) {
+				LoadItemInfoInMessageBox(players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected], false);
+			}
+		}
+	}
+
+
+
+
+	/// <summary>
+	/// inventorySlot is a visible icon index from 0 to 5, and the selection is the offset plus that
+	/// index. Clicks are ignored while the inventory is empty.
+	/// </summary>
+	public void DungeonSetNewSelectedItemInInventory(int inventorySlot) {
+		if (players[charNumber].InventoryContor > 0) {
+			players[charNumber].InventoryCurrentlySelected = players[charNumber].InventoryScrolledContor + inventorySlot;
+			inventoryInfoBox.transform.position = new Vector3(inventoryItemIcons[inventorySlot].transform.position.x, inventoryItemIcons[inventorySlot].transform.position.y, -1);
+			if (infoMessageBox.activeSelf) {
+				LoadItemInfoInMessageBox(players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected], false);
+			}
+		}
+	}
+
+
+
+
+	/// <summary>
+	/// true scrolls left and false scrolls right, one item per call. The arrow visibility is
+	/// recomputed on every call, even when no scroll happened.
+	/// </summary>
+	public void DungeonMoveItemsInInventory(bool direction) {
+		if (direction) { //slides items to left, left arrow picture
+			// Scrolling left needs a positive offset and more than five items.
+			if (players[charNumber].InventoryScrolledContor > 0 && players[charNumber].InventoryContor > 5) {
+				players[charNumber].InventoryScrolledContor -= 1;
+				// The selection moves with the window, so the highlight stays on the same icon
+				// position.
+				players[charNumber].InventoryCurrentlySelected -= 1;
+				DungeonSetNewSelectedItemInInventory(players[charNumber].InventoryCurrentlySelected-players[charNumber].InventoryScrolledContor);
+				LoadSpritesWithArrows(charNumber);
+
+				//when the user adds the item it reveals new slot where to write the item
+				inventoryItemIcons[0].gameObject.SetActive(true);
+				inventoryItemIcons[1].gameObject.SetActive(true);
+				inventoryItemIcons[2].gameObject.SetActive(true);
+				inventoryItemIcons[3].gameObject.SetActive(true);
+				inventoryItemIcons[4].gameObject.SetActive(true);
+				inventoryItemIcons[5].gameObject.SetActive(true);
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 6) {
+					inventoryItemIcons[5].gameObject.SetActive(false);
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 5) {
+						inventoryItemIcons[4].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 4) {
+						inventoryItemIcons[3].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 3) {
+						inventoryItemIcons[2].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 2) {
+						inventoryItemIcons[1].gameObject.SetActive(false);
+					}
+					if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 1) {
+						inventoryItemIcons[0].gameObject.SetActive(false);
+					}
+				}
+			}
+		}
+		else if (!direction && players[charNumber].InventoryScrolledContor+5 < players[charNumber].InventoryContor-1) { //slides items to  right, right arrow picture
+			players[charNumber].InventoryScrolledContor += 1;
+			players[charNumber].InventoryCurrentlySelected += 1;
+			DungeonSetNewSelectedItemInInventory(players[charNumber].InventoryCurrentlySelected-players[charNumber].InventoryScrolledContor);
+			LoadSpritesWithArrows(charNumber);
+
+			//when the user adds the item it reveals new slot where to write the item
+			inventoryItemIcons[0].gameObject.SetActive(true);
+			inventoryItemIcons[1].gameObject.SetActive(true);
+			inventoryItemIcons[2].gameObject.SetActive(true);
+			inventoryItemIcons[3].gameObject.SetActive(true);
+			inventoryItemIcons[4].gameObject.SetActive(true);
+			inventoryItemIcons[5].gameObject.SetActive(true);
+			if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 6) {
+				inventoryItemIcons[5].gameObject.SetActive(false);
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 5) {
+					inventoryItemIcons[4].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 4) {
+					inventoryItemIcons[3].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 3) {
+					inventoryItemIcons[2].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 2) {
+					inventoryItemIcons[1].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < players[charNumber].InventoryScrolledContor + 1) {
+					inventoryItemIcons[0].gameObject.SetActive(false);
+				}
+			}
+
+		}
+
+		//check arrow pictures, should we show rigth and left arrow?
+		inventoryArrowLeft.SetActive(false);
+		inventoryArrowRight.SetActive(false);
+		if (players[charNumber].InventoryContor > 6) {
+			if (players[charNumber].InventoryScrolledContor + 6 < players[charNumber].InventoryContor) {
+				inventoryArrowRight.SetActive(true);
+			}
+			if (players[charNumber].InventoryScrolledContor > 0) {
+				inventoryArrowLeft.SetActive(true);
+			}
+		}
+	}
+
+
+
+
+	/// <summary>
+	/// Spawns the dragged copy of the selected item's picture at the mouse position. The z value of
+	/// -9 keeps it in front of the menu sprites.
+	/// </summary>
+	public void DungeonInstantiateMovingItem() {
+		Vector3 tempInventoryItem  = camera.ScreenToWorldPoint(Input.mousePosition);
+		tempInventoryItem.z = -9;
+		movingItem = Instantiate(movingItemPrefab, tempInventoryItem, Quaternion.identity) as GameObject;
+		movingItem.GetComponent<SpriteRenderer>().sprite = armors[players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected].Picture];
+	}
+
+
+
+
+	/// <summary>
+	/// Hands the selected item to another hero. Nothing happens when the target is the current hero
+	/// or when the target's inventory is full.
+	/// </summary>
+	public void DungeonGiveItemToAnotherCharacter(int portraitNumber) {
+		if (charNumber != portraitNumber && players[portraitNumber].InventoryContor < players[portraitNumber].Inventory.Length) {
+			// The item is kept before the shift below overwrites its slot.
+			Items tempItem = players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected]; //saving the item in a temp variable
+
+
+			//removing item from inventory
+			for (int i = players[charNumber].InventoryCurrentlySelected; i < players[charNumber].InventoryContor-1; i++) {
+				players[charNumber].Inventory[i] = players[charNumber].Inventory[i+1];
+			}
+			players[charNumber].InventoryContor -= 1;
+
+
+
+			//Now in case the selected item is past the end of the inventory that is left over we move the selection back by one
+			if (players[charNumber].InventoryScrolledContor + players[charNumber].InventoryCurrentlySelected +1 > players[charNumber].InventoryContor) {
+				players[charNumber].InventoryCurrentlySelected -= 1;
+			}
+			//after removing the slot lower the scrolled item by one so it won't be stuck in the same place while moving
+			if (players[charNumber].InventoryScrolledContor > 0) {//if there is no need to scroll since there are only 5 items or less, they never got scrolled and scrolled item is 0
+				players[charNumber].InventoryScrolledContor -= 1;
+			}
+			// Repositions the highlight to the corrected selection and reloads the icons.
+			DungeonSetNewSelectedItemInInventory(players[charNumber].InventoryCurrentlySelected-players[charNumber].InventoryScrolledContor);
+			LoadSpritesWithArrows(charNumber);
+
+			//now that the item has been removed we need to check if we had empty space in our inventory if so we need to remove picture from view...
+			if (players[charNumber].InventoryContor < 6) { //meaning if we can see empty space in our inventory so we have to remove the item icons and pull the sprites, there is a whole if checking line if I have to turn off the items
+				// Below six items some icons show no item, so they are hidden from the right end
+				// inward.
+				inventoryItemIcons[5].gameObject.SetActive(false);
+				DungeonSetNewSelectedItemInInventory(players[charNumber].InventoryCurrentlySelected-players[charNumber].InventoryScrolledContor);
+				if (players[charNumber].InventoryContor < 5) {
+					inventoryItemIcons[4].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < 4) {
+					inventoryItemIcons[3].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < 3) {
+					inventoryItemIcons[2].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < 2) {
+					inventoryItemIcons[1].gameObject.SetActive(false);
+				}
+				if (players[charNumber].InventoryContor < 1 && players[charNumber].InventoryContor <= 0) {
+					inventoryItemIcons[0].gameObject.SetActive(false);
+					inventoryInfoBox.SetActive(false);
+				}
+			}
+
+			inventoryArrowLeft.SetActive(false);
+			inventoryArrowRight.SetActive(false);
+			if (players[charNumber].InventoryContor > 6) {
+				if (players[charNumber].InventoryScrolledContor + 6 < players[charNumber].InventoryContor) {
+					inventoryArrowRight.SetActive(true);
+				}
+				if (players[charNumber].InventoryScrolledContor > 0) {
+					inventoryArrowLeft.SetActive(true);
+				}
+			}
+
+
+
+
+			//Transfering the item to other player's inventory
+			players[portraitNumber].InventoryContor += 1;
+
+
+
+			//we might need to move our inventory to show the last item in our inventory
+			do {
+				// The same inequality as the loop condition guards the step, so when it fails the
+				// loop also ends.
+				if (players[portraitNumber].InventoryScrolledContor + 5 < players[portraitNumber].InventoryContor-1) {//checking if it's ok to move the inventory if move the scroller, do not move the selected slot!!!
+					players[portraitNumber].InventoryScrolledContor += 1;
+					players[portraitNumber].InventoryCurrentlySelected += 1;
+				}
+			} while(players[portraitNumber].InventoryScrolledContor + 6 < players[portraitNumber].InventoryContor); //do this statement until the inventory shows the last added item!!
+			//parsing our item into other player's inventory
+			players[portraitNumber].Inventory[players[portraitNumber].InventoryContor-1] = tempItem;
+			// The new item becomes the target's selection whatever the scrolling did to the
+			// selection.
+			players[portraitNumber].InventoryCurrentlySelected = players[portraitNumber].InventoryContor - 1; //newly acquired item has to be remebered aas selected!
+		}
+	}
+
+}
