@@ -40,6 +40,7 @@ public class MainMenuControllerScript : MonoBehaviour
 	
 	void Awake()
 	{
+		Soomla.Store.SoomlaStore.Initialize(new Soomla.Store.Example.sommlaAssets());
 		DonationsPanelOff = true;
 
 		// FirstTimeStartingGame at 0 or below means no preferences yet, so defaults are written

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using PreviewLabs;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 /// <summary>
