@@ -807,8 +807,8 @@ public class LoadMenuControllerScript : MonoBehaviour
 				PlayerPrefs.DeleteKey("Party" + (realSelectedParty) + "_Char" + j + "_Inventory" + n + "_Price");
 			}
 			
-			PlayerPrefs.DeleteKey("Party" + (realSelectedParty) + "_Complication" + j);
-			PlayerPrefs.DeleteKey("Party" + (realSelectedParty) + "_LifeGainedOnLevelUp" + j);
+			PlayerPrefs.DeleteKey("Party" + (realSelectedParty) + "_Char" + j + "_Complication");
+			PlayerPrefs.DeleteKey("Party" + (realSelectedParty) + "_Char" + j + "_LifeGainedOnLevelUp");
 			
 			int currBankInvNr = PlayerPrefs.GetInt("Party" + (realSelectedParty) + "_Char" + j + "_BankInventoryContor");
 			PlayerPrefs.DeleteKey("Party" + (realSelectedParty) + "_Char" + j + "_BankInventoryContor");
@@ -1583,7 +1583,8 @@ public class LoadMenuControllerScript : MonoBehaviour
 		PlayerPrefs.SetInt("Party" + toParty + "_Char" + toChar + "_InventoryContor", currInvNr);
 		PlayerPrefs.SetInt("Party" + toParty + "_Char" + toChar + "_InventoryCurrentlySelected", PlayerPrefs.GetInt("Party" + fromParty + "_Char" + fromChar + "_InventoryCurrentlySelected"));
 		PlayerPrefs.SetInt("Party" + toParty + "_Char" + toChar + "_InventoryScrolledContor", PlayerPrefs.GetInt("Party" + fromParty + "_Char" + fromChar + "_InventoryScrolledContor"));
-		PlayerPrefs.SetInt("Party" + toParty + "_Char" + toChar + "_Complication", PlayerPrefs.GetInt("Party" + fromParty + "_Char" + fromChar + "_Complication"));
+		PlayerPrefs.SetFloat("Party" + toParty + "_Char" + toChar + "_Complication", PlayerPrefs.GetFloat("Party" + fromParty + "_Char" + fromChar + "_Complication"));
+		PlayerPrefs.SetInt("Party" + toParty + "_Char" + toChar + "_LifeGainedOnLevelUp", PlayerPrefs.GetInt("Party" + fromParty + "_Char" + fromChar + "_LifeGainedOnLevelUp"));
 		PlayerPrefs.SetFloat("Party" + toParty + "_Char" + toChar + "_BankGold", PlayerPrefs.GetFloat("Party" + fromParty + "_Char" + fromChar + "_BankGold"));
 
 		int currBankInvNr = PlayerPrefs.GetInt("Party" + (fromParty) + "_Char" + fromChar + "_BankInventoryContor");
