@@ -84,7 +84,7 @@ public class GameHost
 				for (int i = 0; i < names.Length; i++) values.SetValue(Fill(f.FieldType.GetElementType(), names[i]), i);
 				f.SetValue(script, values);
 			}
-			else if (filled.Contains(f.FieldType)) f.SetValue(script, Fill(f.FieldType, Capital(f.Name)));
+			else if (filled.Contains(f.FieldType)) f.SetValue(script, Fill(f.FieldType, scene.names.TryGetValue(f.Name, out string n) ? n : Capital(f.Name)));
 		}
 	}
 
@@ -171,6 +171,7 @@ public class GameHost
 	void Release(GameObject pressed, GameObject over)
 	{
 		Engine.pointerTarget = over;
+		Engine.mouseUp = true;
 		Engine.SendTo(pressed, "OnMouseUp");
 		Frame();
 	}
@@ -182,7 +183,7 @@ public class GameHost
 		for (int i = 1; i <= steps; i++) {
 			Engine.mousePosition = new Vector3(Engine.mousePosition.x + dx / steps, Engine.mousePosition.y + dy / steps, 0);
 			Engine.SendTo(go, "OnMouseDrag");
-			if (onto && i == steps / 2) Engine.SendTo(go, "OnTriggerEnter2D", Part<BoxCollider2D>(onto));
+			if (onto && onto.activeInHierarchy && i == steps / 2) Engine.SendTo(go, "OnTriggerEnter2D", Part<BoxCollider2D>(onto));
 			Frame();
 		}
 		Release(go, onto);

@@ -1,7 +1,148 @@
 using UnityEngine;
 using UnityEngine.UI;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 public partial class DungeonControllerScript : MonoBehaviour {
+	public AudioClip clickAudio, potionDrinkAudio, bookReadAudio, swordAudio, shieldAudio, ringAudio, armorEquipAudio;
+	public Transform mainCameraTransform;
+	public Camera camera;
+	public GameObject movingItem, movingItemPrefab, equipedOrSoldFloatingText;
+	public Material[] portraits;
+	public Sprite[] armors, skillsMaterials;
+	// the selected member's portrait (a click opens portraitMenu, a swipe changes member) and the party's four
+	public GameObject mainPortrait, portraitStats1, portraitStats2, portraitStats3, portraitStats4;
+	public GameObject portraitMenu, gearSubMenu, infoMessageBox, infoOKButton, unequipButton, inventoryInfoBox, inventoryArrowLeft, inventoryArrowRight,
+		ringSelectionMessageBox, skillSelected, combatPortrait2, combatPortrait3, combatPortrait4;
+	public SpriteRenderer[] equipedArmors, inventoryItemIcons, skillBarIcons, fixedSkillIcons;
+	public TextMesh nameStats, raceStats, lifeStats, strengthStats, intelligenceStats, wisdomStats, constitutionStats, charismaStats, dexterityStats,
+		damageStats, armorStats, goldStats, unequipText, nameInfoText, typeInfoText, armorInfoText, damageInfoText, priceInfoText, skillName3DText;
+
+	public Player[] players = new Player[4];
+	public int charNumber;
+	public int howManyChars;
+	public int party;
+	// no fight is started here, so combatOn stays false
+	public bool combatOn;
+	public bool isNotCombatPortraits;
+	// set by a swipe so that its release does not open the portrait menu
+	public static float timeBeforeCanEnterPortraitMenu;
+	// the equipped slot shown in the info box, -1 for none; the inventory ring waiting for a slot, -1 for none
+	public int unequipItemID = -1;
+	public int ringSlotChoosen = -1;
+	public int selectedSkill;
+	private bool soundOn;
+	private float soundVolume;
+	private Ray ray;
+	private RaycastHit2D hit;
+
+	void Awake () {
+		soundVolume = PlayerPrefs.GetFloat ("SoundVolume");
+		soundOn = PlayerPrefs.GetBool ("SoundOn");
+		isNotCombatPortraits = PlayerPrefs.GetBool ("IsCombatPortraits");
+		party = PlayerPrefs.GetInt ("PartySelected");
+		howManyChars = PlayerPrefs.GetInt ("Party" + party + "_CharacterNumber") + 1;
+		charNumber = PlayerPrefs.GetInt ("Party" + party + "_CharNumber");
+		if (charNumber >= howManyChars) charNumber = 0;
+		for (int i = 0; i < howManyChars; i++) {
+			players[i] = new Player (party, i);
+		}
+		timeBeforeCanEnterPortraitMenu = 0;
+		ShowCombatPortraits (false, false);
+		RefreshPortraits ();
+		LoadSelectedCharStats (charNumber + 1);
+	}
+
+	/// <summary>
+	/// Counts the skill cooldowns and the swipe delay down, opens the portrait menu on a click of
+	/// the selected member's portrait, and handles that menu's buttons. Escape closes the menu, or
+	/// saves the party, which stays in the dungeon, and goes to the main menu.
+	/// </summary>
+	void Update () {
+		timeBeforeCanEnterPortraitMenu -= Time.deltaTime;
+		for (int i = 0; i < howManyChars; i++) {
+			for (int j = 0; j < 5; j++) {
+				Skill skill = players[i].Skills[j];
+				if (skill.cdContorStarted) {
+					skill.cdContor -= Time.deltaTime;
+					if (skill.cdContor <= 0) {
+						skill.cdContorStarted = false;
+						RefreshSkillBar ();
+					}
+				}
+			}
+		}
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			if (ringSelectionMessageBox.activeSelf) {
+				ringSelectionMessageBox.SetActive (false);
+			}
+			else if (infoMessageBox.activeSelf) {
+				infoMessageBox.SetActive (false);
+			}
+			else if (portraitMenu.activeSelf) {
+				portraitMenu.SetActive (false);
+			}
+			else {
+				for (int i = 0; i < howManyChars; i++) {
+					players[i].SaveCharacter (party, i, true, true);
+				}
+				PlayerPrefs.SetInt ("Party" + party + "_CharNumber", charNumber);
+				PlayerPrefs.Flush ();
+				Application.LoadLevel ("Main_Menu");
+			}
+		}
+		if (Input.GetMouseButtonUp (0) && !portraitMenu.activeSelf && timeBeforeCanEnterPortraitMenu <= 0) {
+			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			hit = Physics2D.Raycast (ray.origin, ray.direction, 16f);
+			if (hit.collider != null && hit.collider.gameObject.name == mainPortrait.name) {
+				portraitMenu.SetActive (true);
+				LoadInto3DTexts (charNumber);
+			}
+		}
+		if (Input.GetMouseButtonDown (0) && portraitMenu.activeSelf) {
+			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			hit = Physics2D.Raycast (ray.origin, ray.direction, 16f);
+			if (hit.collider == null) return;
+			string clicked = hit.collider.gameObject.name;
+			if (ringSelectionMessageBox.activeSelf) {
+				// The ring waiting in the inventory takes ring slot 6 or 7; any other click cancels.
+				if ((clicked == "RingSlot1" || clicked == "RingSlot2") && ringSlotChoosen != -1) {
+					players[charNumber].InventoryCurrentlySelected = ringSlotChoosen;
+					unequipItemID = clicked == "RingSlot1" ? 6 : 7;
+					DungeonUnequipSelectedItem ();
+					players[charNumber].InventoryCurrentlySelected = ringSlotChoosen;
+					DungeonChangeEquipedItemWithInventoryItem ();
+				}
+				ringSlotChoosen = -1;
+				ringSelectionMessageBox.SetActive (false);
+			}
+			else if (clicked == "ItemInfoOKButton" && infoMessageBox.activeSelf) {
+				infoMessageBox.SetActive (false);
+			}
+			else if (clicked == "UnequipButton" && infoMessageBox.activeSelf) {
+				infoMessageBox.SetActive (false);
+				if (unequipText.text == "Unequip") DungeonUnequipSelectedItem ();
+				else DungeonChangeEquipedItemWithInventoryItem ();
+			}
+			else if (clicked == "Info3DText" && players[charNumber].InventoryContor > 0) {
+				LoadItemInfoInMessageBox (players[charNumber].Inventory[players[charNumber].InventoryCurrentlySelected], false);
+				infoMessageBox.SetActive (true);
+			}
+			else if (clicked == "FrameXClose") {
+				infoMessageBox.SetActive (false);
+				portraitMenu.SetActive (false);
+			}
+			else {
+				for (int i = 0; i < equipedArmors.Length; i++) {
+					if (clicked == equipedArmors[i].name && equipedArmors[i].gameObject.activeSelf) {
+						LoadItemInfoInMessageBox (players[charNumber].EqupedItems[i], true);
+						unequipItemID = i;
+						infoMessageBox.SetActive (true);
+					}
+				}
+			}
+		}
+	}
+
 
 	/// <summary>
 	/// Moves the equipped item in slot unequipItemID back to the end of the inventory and removes
@@ -479,4 +620,174 @@ public partial class DungeonControllerScript : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// The selected member's stats, gear, inventory and skill bar.
+	/// </summary>
+	void LoadInto3DTexts (int charNr) {
+		Player p = players[charNr];
+		nameStats.text = p.Name;
+		raceStats.text = p.PlayerRace + " " + p.Guilds[p.DefaultGuild].Name + " " + p.Guilds[p.DefaultGuild].Level;
+		lifeStats.text = "Life: " + p.CurrentLife + " / " + p.Life;
+		strengthStats.text = "Strength: " + p.Strength;
+		intelligenceStats.text = "Intelligence: " + p.Intelligence;
+		wisdomStats.text = "Wisdom: " + p.Wisdom;
+		constitutionStats.text = "Constitution: " + p.Constitution;
+		charismaStats.text = "Charisma: " + p.Charisma;
+		dexterityStats.text = "Dexterity: " + p.Dexterity;
+		damageStats.text = "Damage: " + p.DamageMin + " - " + p.DamageMax;
+		armorStats.text = "Armor: " + p.Armor;
+		goldStats.text = "Gold: " + (int)p.Gold;
+		for (int i = 0; i < equipedArmors.Length; i++) {
+			equipedArmors[i].gameObject.SetActive (p.EqupedItems[i].ID > 0);
+			equipedArmors[i].sprite = armors[p.EqupedItems[i].Picture];
+		}
+		LoadSpritesWithArrows (charNr);
+		for (int i = 0; i < 6; i++) {
+			inventoryItemIcons[i].gameObject.SetActive (p.InventoryScrolledContor + i < p.InventoryContor);
+		}
+		inventoryInfoBox.SetActive (p.InventoryContor > 0);
+		RefreshSkillBar ();
+	}
+
+	/// <summary>
+	/// Icons of the six visible inventory slots and the scroll arrows.
+	/// </summary>
+	void LoadSpritesWithArrows (int charNr) {
+		for (int i = 0; i < 6; i++) {
+			if (players[charNr].InventoryScrolledContor + i < players[charNr].InventoryContor)
+				inventoryItemIcons[i].sprite = armors[players[charNr].Inventory[players[charNr].InventoryScrolledContor + i].Picture];
+		}
+		inventoryArrowLeft.SetActive (players[charNr].InventoryContor > 6 && players[charNr].InventoryScrolledContor > 0);
+		inventoryArrowRight.SetActive (players[charNr].InventoryContor > 6 && players[charNr].InventoryScrolledContor + 6 < players[charNr].InventoryContor);
+	}
+
+	void LoadItemInfoInMessageBox (Items itemSelected, bool isItemEquipped) {
+		if (isItemEquipped) unequipText.text = "Unequip";
+		else if (itemSelected.ID == 11) unequipText.text = "Drink";
+		else if (itemSelected.ID == 12) unequipText.text = "Read";
+		else unequipText.text = "Equip";
+		if (!isItemEquipped) unequipItemID = -1;
+		nameInfoText.text = itemSelected.Name;
+		typeInfoText.text = itemSelected.Type;
+		armorInfoText.text = itemSelected.GiveArmor.ToString ();
+		damageInfoText.text = itemSelected.MinimumDamage + " - " + itemSelected.MaximumDamage;
+		priceInfoText.text = "" + itemSelected.Price;
+	}
+
+	/// <summary>
+	/// Removes the selected inventory item, keeping the selection and the window inside the list.
+	/// </summary>
+	void DungeonShiftItemsInInventory () {
+		Player p = players[charNumber];
+		for (int i = p.InventoryCurrentlySelected; i < p.InventoryContor - 1; i++) {
+			p.Inventory[i] = p.Inventory[i + 1];
+		}
+		p.InventoryContor--;
+		if (p.InventoryCurrentlySelected >= p.InventoryContor && p.InventoryCurrentlySelected > 0) p.InventoryCurrentlySelected--;
+		if (p.InventoryScrolledContor > 0) p.InventoryScrolledContor--;
+		LoadInto3DTexts (charNumber);
+	}
+
+	/// <summary>
+	/// The selected member meets the item's minimum stats, and its guild level if the item names
+	/// a guild the member is in.
+	/// </summary>
+	bool DungeonAllStatsAreOkay (Items currentItem) {
+		Player p = players[charNumber];
+		if (p.Strength < currentItem.MinimumStrength || p.Intelligence < currentItem.MinimumIntelligence || p.Wisdom < currentItem.MinimumWisdom
+		    || p.Constitution < currentItem.MinimumConstitution || p.Charisma < currentItem.MinimumCharisma || p.Dexterity < currentItem.MinimumDexterity) {
+			return false;
+		}
+		for (int i = 0; i < p.Guilds.Length; i++) {
+			if (currentItem.GuildNameRequired != "None" && p.Guilds[i].Name == currentItem.GuildNameRequired && p.Guilds[i].Level < currentItem.GuildLeveRequired) return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// portraitSelected is 1-based; the member becomes the selected one.
+	/// </summary>
+	public void LoadSelectedCharStats (int portraitSelected) {
+		charNumber = portraitSelected - 1;
+		mainPortrait.GetComponent<Renderer>().material = portraits[players[charNumber].Portrait];
+		LoadInto3DTexts (charNumber);
+	}
+
+	/// <summary>
+	/// The member shown on PortraitStats1..4, 0-3.
+	/// </summary>
+	public int FindCharacterOnPortrait (string portraitName) {
+		return int.Parse (portraitName.Substring ("PortraitStats".Length)) - 1;
+	}
+
+	/// <summary>
+	/// Swaps two members in the party order; the selection follows its member.
+	/// </summary>
+	public void ChangeCharactersPosition (int first, int second) {
+		Player tempPlayer = players[first];
+		players[first] = players[second];
+		players[second] = tempPlayer;
+		if (charNumber == first) charNumber = second;
+		else if (charNumber == second) charNumber = first;
+	}
+
+	public void RefreshPortraits () {
+		GameObject[] portraitStats = { portraitStats1, portraitStats2, portraitStats3, portraitStats4 };
+		for (int i = 0; i < 4; i++) {
+			portraitStats[i].SetActive (i < howManyChars);
+			if (i < howManyChars) portraitStats[i].GetComponent<Renderer>().material = portraits[players[i].Portrait];
+		}
+	}
+
+	public void DungeonSetNewSelectedSkill (int skillSlot) {
+		selectedSkill = skillSlot;
+		skillSelected.transform.position = new Vector3 (fixedSkillIcons[skillSlot].transform.position.x, fixedSkillIcons[skillSlot].transform.position.y, -5f);
+		skillName3DText.text = players[charNumber].Skills[skillSlot].name;
+	}
+
+	/// <summary>
+	/// Uses the skill in that slot of the selected member (charNr -1) or of the member on combat
+	/// portrait charNr (0-2, the others in party order) when its cooldown is not running.
+	/// </summary>
+	public void SkillPressed (int skillSlot, int charNr) {
+		int member = charNr;
+		if (charNr == -1) member = charNumber;
+		else if (charNr >= charNumber) member = charNr + 1;
+		Skill skill = players[member].Skills[skillSlot];
+		if (skill.icon > 0 && !skill.cdContorStarted) {
+			skill.cdContorStarted = true;
+			skill.cdContor = skill.cd;
+			if (soundOn) AudioSource.PlayClipAtPoint (clickAudio, mainCameraTransform.position, soundVolume);
+			GameObject tempFloatingText = Instantiate (equipedOrSoldFloatingText, new Vector3 (mainPortrait.transform.position.x, mainPortrait.transform.position.y + 2f, -1), Quaternion.identity) as GameObject;
+			tempFloatingText.GetComponent<TextMesh>().text = skill.name + "!";
+			RefreshSkillBar ();
+		}
+	}
+
+	/// <summary>
+	/// The selected member's five fixed skills, grey while cooling down, on the skill bar and in
+	/// the skills menu.
+	/// </summary>
+	void RefreshSkillBar () {
+		for (int i = 0; i < 5; i++) {
+			Skill skill = players[charNumber].Skills[i];
+			skillBarIcons[i].gameObject.SetActive (skill.icon > 0);
+			fixedSkillIcons[i].gameObject.SetActive (skill.icon > 0);
+			if (skill.icon > 0) {
+				skillBarIcons[i].sprite = skillsMaterials[skill.icon - 1];
+				fixedSkillIcons[i].sprite = skillsMaterials[skill.icon - 1];
+				skillBarIcons[i].color = skill.cdContorStarted ? Color.gray : Color.white;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Shows or hides the other members' combat portraits; refreshSkills also redraws the bar.
+	/// </summary>
+	public void ShowCombatPortraits (bool show, bool refreshSkills) {
+		combatPortrait2.SetActive (show && howManyChars > 1);
+		combatPortrait3.SetActive (show && howManyChars > 2);
+		combatPortrait4.SetActive (show && howManyChars > 3);
+		if (refreshSkills) RefreshSkillBar ();
+	}
 }

@@ -626,7 +626,7 @@ public partial class TownControllerScript : MonoBehaviour {
 	bool AllStatsAreOkay(Items currentItem){
 		bool statsAreOkay = true;
 
-		if (players [charNumber].Strength < currentItem.MinimumStrength || players [charNumber].Intelligence < currentItem.MinimumIntelligence || players [charNumber].Wisdom < currentItem.MinimumStrength || players [charNumber].Constitution < currentItem.MinimumConstitution || players [charNumber].Charisma < currentItem.MinimumCharisma || players [charNumber].Dexterity < currentItem.MinimumDexterity) {
+		if (players [charNumber].Strength < currentItem.MinimumStrength || players [charNumber].Intelligence < currentItem.MinimumIntelligence || players [charNumber].Wisdom < currentItem.MinimumWisdom || players [charNumber].Constitution < currentItem.MinimumConstitution || players [charNumber].Charisma < currentItem.MinimumCharisma || players [charNumber].Dexterity < currentItem.MinimumDexterity) {
 			statsAreOkay = false;
 		}
 

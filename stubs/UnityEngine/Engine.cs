@@ -21,6 +21,7 @@ namespace UnityEngine
 		// Input of the frame being run, set by the host.
 		public static KeyCode keyDown = KeyCode.None;
 		public static bool mouseDown;
+		public static bool mouseUp;
 		public static Vector3 mousePosition;
 		public static GameObject pointerTarget;
 		/// Set while the host builds a scene, so that no Awake runs before its fields are filled.
@@ -80,6 +81,7 @@ namespace UnityEngine
 			time += step;
 			keyDown = KeyCode.None;
 			mouseDown = false;
+			mouseUp = false;
 		}
 
 		public static void StartRoutine(MonoBehaviour owner, IEnumerator body)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component
+	public class Transform : Component, System.Collections.IEnumerable
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -22,6 +22,7 @@ namespace UnityEngine
 		public void SetParent(Transform p) { parent = p; }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
+		public System.Collections.IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
 	public class RectTransform : Transform { }
@@ -31,6 +32,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Engine.mousePosition; } }
 		public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && Engine.keyDown == key; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.mouseUp; }
 	}
 
 	public static class Application

@@ -62,6 +62,7 @@ namespace UnityEngine
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public static class Random
