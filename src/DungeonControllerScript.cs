@@ -760,6 +760,7 @@ public partial class DungeonControllerScript : MonoBehaviour {
 			if (soundOn) AudioSource.PlayClipAtPoint (clickAudio, mainCameraTransform.position, soundVolume);
 			GameObject tempFloatingText = Instantiate (equipedOrSoldFloatingText, new Vector3 (mainPortrait.transform.position.x, mainPortrait.transform.position.y + 2f, -1), Quaternion.identity) as GameObject;
 			tempFloatingText.GetComponent<TextMesh>().text = skill.name + "!";
+			Destroy (tempFloatingText, 1f);
 			RefreshSkillBar ();
 		}
 	}

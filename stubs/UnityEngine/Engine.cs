@@ -30,6 +30,7 @@ namespace UnityEngine
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public float wakeAt; }
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly HashSet<Component> started = new HashSet<Component>();
+		public static readonly List<KeyValuePair<Object, float>> destroyAt = new List<KeyValuePair<Object, float>>();
 
 		public static object Send(Component c, string message, params object[] args)
 		{
@@ -78,6 +79,8 @@ namespace UnityEngine
 					if (c is MonoBehaviour && Live(c) && started.Contains(c)) Send(c, "Update");
 			foreach (Routine r in routines.ToArray())
 				if (r.wakeAt <= time + 1e-4f) Advance(r);
+			foreach (KeyValuePair<Object, float> d in destroyAt.ToArray())
+				if (d.Value <= time + 1e-4f) { destroyAt.Remove(d); Object.Destroy(d.Key); }
 			time += step;
 			keyDown = KeyCode.None;
 			mouseDown = false;

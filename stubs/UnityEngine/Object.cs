@@ -37,6 +37,11 @@ namespace UnityEngine
 			} else o.destroyed = true;
 		}
 
+		public static void Destroy(Object o, float t)
+		{
+			Engine.destroyAt.Add(new KeyValuePair<Object, float>(o, Engine.time + t));
+		}
+
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o is Component c ? c.gameObject : o as GameObject;
