@@ -124,11 +124,10 @@ public class GameHost
 
 	void Frame()
 	{
-		try {
-			Engine.Frame();
-		} catch (Exception e) {
-			Print("error: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace.Split('\n').FirstOrDefault()?.Trim());
-		}
+		Engine.Frame();
+		foreach (Exception e in Engine.errors)
+			Print("error: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
+		Engine.errors.Clear();
 		Engine.pointerTarget = null;
 		if (Engine.quitRequested) Quit();
 		if (Engine.pendingLevel != null) {
@@ -257,6 +256,8 @@ public class GameHost
 			string value = go.GetComponent<TextMesh>()?.text ?? go.GetComponent<Text>()?.text ?? go.GetComponent<InputField>()?.text
 				?? go.GetComponent<SpriteRenderer>()?.sprite?.name ?? go.GetComponent<Image>()?.sprite?.name ?? go.GetComponent<Renderer>()?.material?.name
 				?? go.GetComponent<Slider>()?.value.ToString(CultureInfo.InvariantCulture) ?? go.GetComponent<Toggle>()?.isOn.ToString();
+			SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
+			if (sprite && sprite.sprite && sprite.color.r + sprite.color.g + sprite.color.b < 3) value += " (grey)";
 			if (!string.IsNullOrEmpty(value)) Print(go.name + ": " + value.Replace("\n", " / "));
 			if (startsInactive.IsMatch(go.name)) open.Add(go.name);
 		}

@@ -69,6 +69,7 @@ public class SceneInfo
 			.Array("statsRequiredInfoText", Numbered("StatsRequiredInfoText", 6)).Array("statsGiveInfoText", Numbered("StatsGiveInfoText", 6))
 			.Array("shopStatsRequiredInfoText", Numbered("ShopStatsRequiredInfoText", 6)).Array("shopStatsGiveInfoText", Numbered("ShopStatsGiveInfoText", 6))
 			.Children("CharactersMenu", "GearSubMenu", "SkillsSubMenu").Children("GearSubMenu", "InventoryBox", "InventoryInfoBox", "InfoMessageBox")
+			.Child("Info3DText", "InventoryInfoBox").Child("BankInfo3DText", "BankInventoryInfoBox")
 			.Children("GearSubMenu", equipedArmors).Children("BankMenu", "InventoryBankBox").Children("ShopMenu", "InventoryShopBox")
 			.Children("InventoryBankBox", Numbered("InventoryBankItem", 6, 1)).Children("InventoryShopBox", Numbered("InventoryShopItem", 6, 1))
 			.Children("SkillsSubMenu", "SkillsBox").Children("SkillsBox", Numbered("SkillFixed", 5, 1)).Children("SkillsBox", Numbered("SkillAll", 5, 1))
@@ -85,7 +86,7 @@ public class SceneInfo
 	{
 		SceneInfo s = Common(new SceneInfo { index = 9, controllerObject = "_DungeonController", controller = typeof(DungeonControllerScript) })
 			.Array("skillBarIcons", Numbered("Skill", 5, 1)).Array("fixedSkillIcons", Numbered("SkillFixed", 5, 1))
-			.Children("PortraitMenu", "InventoryBox", "InventoryInfoBox", "InfoMessageBox", "SkillSelected").Children("PortraitMenu", equipedArmors)
+			.Children("PortraitMenu", "InventoryBox", "InventoryInfoBox", "InfoMessageBox", "SkillSelected").Child("Info3DText", "InventoryInfoBox").Children("PortraitMenu", equipedArmors)
 			.Children("PortraitMenu", Numbered("SkillFixed", 5, 1)).Parts(typeof(SkillClickInDungeon), Numbered("SkillFixed", 5, 1))
 			.Parts(typeof(SkillBarController), Numbered("Skill", 5, 1)).Parts(typeof(DragObjects), Numbered("PortraitStats", 4, 1))
 			.Parts(typeof(MeshRenderer), Numbered("PortraitStats", 4, 1)).Part("MainPortrait", typeof(MeshRenderer))

@@ -117,6 +117,7 @@ public class New2RaceMenuControllerScript : MonoBehaviour {
 		// Default: Human
 		thisCharRace = "Human";
 		expModifier = 1.00f;
+		raceAge = 120;
 	}
 
 	void Update () {

@@ -30,7 +30,7 @@ public class Play
 		Do("type NameInputField " + name, "click " + alignment, "click NextQuad", "click " + race, "click NextQuad", "click NextQuad", "click " + guild);
 	}
 
-	/// A party of the given members, made from the main menu and taken on to Town.
+	/// A party of the given members, made from the main menu and taken on to Town, its help panel closed.
 	public static Play Party(params string[] names)
 	{
 		Play p = new Play();
@@ -41,6 +41,7 @@ public class Play
 		}
 		p.Do("click DoneQuad");
 		if (names.Length < 4) p.Do("click YesConfirmationButton");
+		p.Do("key Escape");
 		return p;
 	}
 }

@@ -17,6 +17,7 @@ namespace UnityEngine
 		public static string pendingLevel;
 		public static bool quitRequested;
 		public static readonly List<string> sounds = new List<string>();
+		public static readonly List<Exception> errors = new List<Exception>();
 
 		// Input of the frame being run, set by the host.
 		public static KeyCode keyDown = KeyCode.None;
@@ -39,7 +40,8 @@ namespace UnityEngine
 			try {
 				return m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				// A script's exception stops that call only, as in Unity.
+				errors.Add(e.InnerException);
 				return null;
 			}
 		}
@@ -96,7 +98,13 @@ namespace UnityEngine
 
 		static void Advance(Routine r)
 		{
-			if (!r.owner || !r.body.MoveNext()) { routines.Remove(r); return; }
+			try {
+				if (!r.owner || !r.body.MoveNext()) { routines.Remove(r); return; }
+			} catch (Exception e) {
+				errors.Add(e);
+				routines.Remove(r);
+				return;
+			}
 			r.wakeAt = r.body.Current is WaitForSeconds w ? time + w.seconds : time + step;
 		}
 
