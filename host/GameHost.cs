@@ -73,11 +73,11 @@ public class GameHost
 
 	static string Capital(string field) { return char.ToUpperInvariant(field[0]) + field.Substring(1); }
 
-	/// Every public reference field still unset gets an object named after it.
+	/// Every public reference field still unset, and saved with the scene, gets an object named after it.
 	static void FillFields(MonoBehaviour script, SceneInfo scene)
 	{
 		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-			if (f.GetValue(script) != null) continue;
+			if (f.GetValue(script) != null || f.IsNotSerialized) continue;
 			if (f.FieldType.IsArray && filled.Contains(f.FieldType.GetElementType())) {
 				if (!scene.arrays.TryGetValue(f.Name, out string[] names)) continue;
 				Array values = Array.CreateInstance(f.FieldType.GetElementType(), names.Length);
@@ -100,8 +100,8 @@ public class GameHost
 		Engine.loadedLevel = scene.index;
 		new GameObject("Main Camera", typeof(Camera), typeof(CameraResolutionController));
 		if (!Named("Music")) new GameObject("Music", typeof(AudioSource), typeof(DontDestroy));
-		foreach (string[] o in scene.objects) Make(o[0]).transform.parent = Make(o[1]).transform;
 		controller = (MonoBehaviour)Make(scene.controllerObject).AddComponent(scene.controller);
+		foreach (string[] o in scene.objects) Make(o[0]).transform.parent = Make(o[1]).transform;
 		foreach (Tuple<string, Type, bool> p in scene.parts) {
 			Component c = Make(p.Item1).GetComponent(p.Item2) ?? Make(p.Item1).AddComponent(p.Item2);
 			if (c is Behaviour b) b.enabled = p.Item3;

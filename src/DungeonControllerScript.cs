@@ -6,7 +6,9 @@ public partial class DungeonControllerScript : MonoBehaviour {
 	public AudioClip clickAudio, potionDrinkAudio, bookReadAudio, swordAudio, shieldAudio, ringAudio, armorEquipAudio;
 	public Transform mainCameraTransform;
 	public Camera camera;
-	public GameObject movingItem, movingItemPrefab, equipedOrSoldFloatingText;
+	public GameObject movingItemPrefab, equipedOrSoldFloatingText;
+	// the dragged item, none while nothing is dragged
+	[System.NonSerialized] public GameObject movingItem;
 	public Material[] portraits;
 	public Sprite[] armors, skillsMaterials;
 	// the selected member's portrait (a click opens portraitMenu, a swipe changes member) and the party's four

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
@@ -23,6 +24,9 @@ public class Play
 	public string Show() { return Do("show"); }
 
 	public static int Int(string key) { return PlayerPrefs.GetInt(key); }
+
+	/// Whether the named object shows.
+	public static bool Active(string name) { GameObject go = GameHost.Named(name); return go && go.activeInHierarchy; }
 
 	/// One member through the four creation screens, leaving New4Guilds open.
 	public void Member(string name, string race = "1HumanQuad", string alignment = "NeutralQuad", string guild = "NomadQuad")
