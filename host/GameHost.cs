@@ -77,7 +77,7 @@ public class GameHost
 	static void FillFields(MonoBehaviour script, SceneInfo scene)
 	{
 		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-			if (f.GetValue(script) != null || f.IsNotSerialized) continue;
+			if (f.GetValue(script) != null || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 			if (f.FieldType.IsArray && filled.Contains(f.FieldType.GetElementType())) {
 				if (!scene.arrays.TryGetValue(f.Name, out string[] names)) continue;
 				Array values = Array.CreateInstance(f.FieldType.GetElementType(), names.Length);

@@ -13,7 +13,7 @@ public partial class DungeonControllerScript : MonoBehaviour {
 	public Sprite[] armors, skillsMaterials;
 	// the selected member's portrait (a click opens portraitMenu, a swipe changes member) and the party's four
 	public GameObject mainPortrait, portraitStats1, portraitStats2, portraitStats3, portraitStats4;
-	public GameObject portraitMenu, gearSubMenu, infoMessageBox, infoOKButton, unequipButton, inventoryInfoBox, inventoryArrowLeft, inventoryArrowRight,
+	public GameObject portraitMenu, gearSubMenu, infoMessageBox, inventoryInfoBox, inventoryArrowLeft, inventoryArrowRight,
 		ringSelectionMessageBox, skillSelected, combatPortrait2, combatPortrait3, combatPortrait4;
 	public SpriteRenderer[] equipedArmors, inventoryItemIcons, skillBarIcons, fixedSkillIcons;
 	public TextMesh nameStats, raceStats, lifeStats, strengthStats, intelligenceStats, wisdomStats, constitutionStats, charismaStats, dexterityStats,
