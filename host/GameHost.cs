@@ -163,7 +163,6 @@ public class GameHost
 		Engine.pointerTarget = go;
 		Engine.mouseDown = true;
 		if (Physics2D.Raycast(Engine.mousePosition, new Vector2()).collider) Engine.SendTo(go, "OnMouseDown");
-		Engine.pointerTarget = go;
 		Frame();
 	}
 

@@ -72,7 +72,6 @@ namespace UnityEngine
 		/// One frame: Start for new scripts, Update for all, then coroutines.
 		public static void Frame()
 		{
-			AwakePending();
 			foreach (GameObject go in objects.ToArray())
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour && Live(c) && started.Add(c)) Send(c, "Start");
