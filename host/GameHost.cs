@@ -97,7 +97,6 @@ public class GameHost
 		Engine.Unload();
 		Engine.loading = true;
 		Engine.loadedLevelName = name;
-		Engine.loadedLevel = scene.index;
 		new GameObject("Main Camera", typeof(Camera), typeof(CameraResolutionController));
 		if (!Named("Music")) new GameObject("Music", typeof(AudioSource), typeof(DontDestroy));
 		controller = (MonoBehaviour)Make(scene.controllerObject).AddComponent(scene.controller);
@@ -110,6 +109,7 @@ public class GameHost
 		foreach (GameObject go in Engine.objects.ToArray())
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 				if (mb != controller) FillFields(mb, scene);
+		foreach (string h in scene.hidden) Named(h).SetActive(false);
 		Engine.loading = false;
 		Engine.AwakePending();
 		foreach (GameObject go in Engine.objects.ToArray()) Engine.SendTo(go, "OnLevelWasLoaded", scene.index);

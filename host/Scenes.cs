@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// What Unity's scene files would hold: each scene's build index, its controller and the object that
 /// carries it, the helper scripts on named objects, the parents, the components that scripts look
-/// up, and the size and names of array fields.
+/// up, the size and names of array fields, the objects that fields name and those that start hidden.
 /// </summary>
 public class SceneInfo
 {
@@ -17,11 +17,15 @@ public class SceneInfo
 	public List<Tuple<string, Type, bool>> parts = new List<Tuple<string, Type, bool>>(); // object, component, enabled
 	public Dictionary<string, string[]> arrays = new Dictionary<string, string[]>();      // field, element names
 	public Dictionary<string, string> names = new Dictionary<string, string>();           // field, object it names
+	public List<string> hidden = new List<string>();                                       // objects the scene starts inactive
 
 	public SceneInfo Part(string obj, Type type, bool enabled = true) { parts.Add(Tuple.Create(obj, type, enabled)); return this; }
 	public SceneInfo Child(string obj, string parent) { objects.Add(new[] { obj, parent }); return this; }
 	public SceneInfo Array(string field, string[] names) { arrays[field] = names; return this; }
 	public SceneInfo Name(string field, string obj) { names[field] = obj; return this; }
+	public SceneInfo Hidden(params string[] objs) { hidden.AddRange(objs); return this; }
+	/// Fields whose objects the clicks name after the field, with "Quad" on the end.
+	public SceneInfo Quads(params string[] fields) { foreach (string f in fields) Name(f, char.ToUpperInvariant(f[0]) + f.Substring(1) + "Quad"); return this; }
 	/// The same component on each object.
 	public SceneInfo Parts(Type type, params string[] objs) { foreach (string o in objs) Part(o, type); return this; }
 	/// Each object under the parent.
@@ -35,20 +39,28 @@ public class SceneInfo
 		return names;
 	}
 
+	static readonly string[] guilds = { "nomad", "warrior", "paladin", "ninja", "druid", "seeker", "thief", "barbarian", "mage", "shaman", "warlock", "priest" };
 	static readonly string[] equipedArmors = { "HeadItem", "ChestItem", "LegsItem", "FeetItem", "HandsItem", "CloakItem", "Ring1Item", "Ring2Item", "AmuletItem", "WeaponItem", "ShieldItem" };
 
 	public static readonly Dictionary<string, SceneInfo> All = new Dictionary<string, SceneInfo> {
 		{ "Main_Menu", new SceneInfo { index = 0, controllerObject = "_MainMenuController", controller = typeof(MainMenuControllerScript) } },
 		{ "New", new SceneInfo { index = 1, controllerObject = "_NewMenuController", controller = typeof(NewMenuControllerScript), endEdit = "GetNameFromInputField" }
-			.Array("portraits", Numbered("Portraits", 12)).Part("Portrait", typeof(MeshRenderer)) },
-		{ "New2Race", new SceneInfo { index = 2, controllerObject = "_New2RaceMenuController", controller = typeof(New2RaceMenuControllerScript) } },
-		{ "New3Stats", new SceneInfo { index = 3, controllerObject = "_New3StatsMenuController", controller = typeof(New3StatsMenuControllerScript) } },
-		{ "New4Guilds", new SceneInfo { index = 4, controllerObject = "_New4GuildsMenuController", controller = typeof(New4GuildsMenuControllerScript) } },
+			.Array("portraits", Numbered("Portraits", 12)).Part("Portrait", typeof(MeshRenderer))
+			.Quads("male", "female", "good", "neutral", "evil").Name("helpButton", "HelpQuad") },
+		{ "New2Race", new SceneInfo { index = 2, controllerObject = "_New2RaceMenuController", controller = typeof(New2RaceMenuControllerScript) }
+			.Name("human", "1HumanQuad").Name("elf", "2ElfQuad").Name("giant", "3GiantQuad").Name("gnome", "4GnomeQuad").Name("dwarf", "5DwarfQuad")
+			.Name("ogre", "6OgreQuad").Name("morloch", "7MorlochQuad").Name("osiri", "8OsiriQuad").Name("troll", "9TrollQuad") },
+		{ "New3Stats", new SceneInfo { index = 3, controllerObject = "_New3StatsMenuController", controller = typeof(New3StatsMenuControllerScript) }
+			.Quads("strengthMinus", "strengthPlus", "intelligenceMinus", "intelligencePlus", "wisdomMinus", "wisdomPlus",
+				"constitutionMinus", "constitutionPlus", "charismaMinus", "charismaPlus", "dexterityMinus", "dexterityPlus") },
+		{ "New4Guilds", new SceneInfo { index = 4, controllerObject = "_New4GuildsMenuController", controller = typeof(New4GuildsMenuControllerScript) }
+			.Quads(guilds).Quads("addNewChar").Name("yesButton", "YesConfirmationButton").Name("noButton", "NoConfirmationButton").Name("okWarningButton", "OKWarningButton") },
 		{ "Load", LoadScene() },
 		{ "Credits", new SceneInfo { index = 7, controllerObject = "_CreditsMenuController", controller = typeof(CreditsMenuControllerScript) } },
 		{ "Town", TownScene() },
 		{ "Dungeon", DungeonScene() },
-		{ "Settings", new SceneInfo { index = 8, controllerObject = "_SettingsMenuController", controller = typeof(SettingsMenuControllerScript) } },
+		{ "Settings", new SceneInfo { index = 8, controllerObject = "_SettingsMenuController", controller = typeof(SettingsMenuControllerScript) }
+			.Name("resetButton", "ResetQuad") },
 	};
 
 	/// Art, the equipment slots and the objects both the town and the dungeon have.
@@ -76,7 +88,12 @@ public class SceneInfo
 			.Parts(typeof(InventoryItems), Numbered("InventoryBankItem", 6, 1)).Parts(typeof(InventoryItems), Numbered("InventoryShopItem", 6, 1))
 			.Parts(typeof(SkillClickInTown), Numbered("SkillFixed", 5, 1)).Parts(typeof(SkillClickInTown), Numbered("SkillAll", 5, 1))
 			.Part("InventoryBankBox", typeof(BankInventoryBoxScrolling)).Part("InventoryShopBox", typeof(ShopInventoryBoxScrolling))
-			.Part("SkillsBox", typeof(SkillsBoxScrolling));
+			.Part("SkillsBox", typeof(SkillsBoxScrolling)).Quads(guilds)
+			.Name("bankDeposit", "DepositButton").Name("bankPartyDeposit", "PartyDepositButton").Name("bankWithdraw", "WithdrawButton")
+			.Name("infoOKButton", "ItemInfoOKButton").Name("newSkillOkButton", "NewSkillOKButton").Name("changeButton", "ChangeGuildButton")
+			.Name("yesKickConfirmationButton", "YesConfirmationButton").Name("noKickConfirmationButton", "NoConfirmationButton")
+			.Name("ressurectionButton", "RessurectButton").Name("ressurectionFailedButton", "RessurectFailedButton")
+			.Hidden("RessurectButton", "RessurectionButtonText", "CostOfRessurectionText");
 		foreach (string menu in new[] { "Character", "Bank", "Shop", "Guilds", "Morgue" })
 			s.Parts(typeof(MeshRenderer), Numbered("Portrait" + menu, 4, 1));
 		return s;
@@ -104,7 +121,8 @@ public class SceneInfo
 	{
 		SceneInfo s = new SceneInfo { index = 5, controllerObject = "_LoadMenuController", controller = typeof(LoadMenuControllerScript) }
 			.Array("portraits", Numbered("Portraits", 12)).Array("partyBars", new[] { "party1Bar", "party2Bar", "party3Bar" })
-			.Part("_LoadMenuController", typeof(BoxCollider2D));
+			.Part("_LoadMenuController", typeof(BoxCollider2D)).Name("deleteNoButton", "NoButton").Name("deleteYesButton", "YesButton")
+			.Hidden("AddButton", "AddButtonText", "CancelButton", "CancelButtonText");
 		for (int p = 1; p <= 3; p++) {
 			s.Part("party" + p + "Bar", typeof(LoadMenuPartySelection)).Part("party" + p + "Bar", typeof(BoxCollider2D));
 			for (int c = 1; c <= 4; c++)

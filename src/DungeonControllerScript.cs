@@ -17,7 +17,7 @@ public partial class DungeonControllerScript : MonoBehaviour {
 		ringSelectionMessageBox, skillSelected, combatPortrait2, combatPortrait3, combatPortrait4;
 	public SpriteRenderer[] equipedArmors, inventoryItemIcons, skillBarIcons, fixedSkillIcons;
 	public TextMesh nameStats, raceStats, lifeStats, strengthStats, intelligenceStats, wisdomStats, constitutionStats, charismaStats, dexterityStats,
-		damageStats, armorStats, goldStats, unequipText, nameInfoText, typeInfoText, armorInfoText, damageInfoText, priceInfoText, skillName3DText;
+		damageStats, armorStats, unequipText, nameInfoText, typeInfoText, armorInfoText, damageInfoText, priceInfoText, skillName3DText;
 
 	public Player[] players = new Player[4];
 	public int charNumber;
@@ -109,7 +109,12 @@ public partial class DungeonControllerScript : MonoBehaviour {
 				// The ring waiting in the inventory takes ring slot 6 or 7; any other click cancels.
 				if ((clicked == "RingSlot1" || clicked == "RingSlot2") && ringSlotChoosen != -1) {
 					players[charNumber].InventoryCurrentlySelected = ringSlotChoosen;
-					unequipItemID = clicked == "RingSlot1" ? 6 : 7;
+					if (clicked == "RingSlot1") {
+						unequipItemID = 6;
+					}
+					else {
+						unequipItemID = 7;
+					}
 					DungeonUnequipSelectedItem ();
 					players[charNumber].InventoryCurrentlySelected = ringSlotChoosen;
 					DungeonChangeEquipedItemWithInventoryItem ();
@@ -626,28 +631,35 @@ public partial class DungeonControllerScript : MonoBehaviour {
 	/// The selected member's stats, gear, inventory and skill bar.
 	/// </summary>
 	void LoadInto3DTexts (int charNr) {
-		Player p = players[charNr];
-		nameStats.text = p.Name;
-		raceStats.text = p.PlayerRace + " " + p.Guilds[p.DefaultGuild].Name + " " + p.Guilds[p.DefaultGuild].Level;
-		lifeStats.text = "Life: " + p.CurrentLife + " / " + p.Life;
-		strengthStats.text = "Strength: " + p.Strength;
-		intelligenceStats.text = "Intelligence: " + p.Intelligence;
-		wisdomStats.text = "Wisdom: " + p.Wisdom;
-		constitutionStats.text = "Constitution: " + p.Constitution;
-		charismaStats.text = "Charisma: " + p.Charisma;
-		dexterityStats.text = "Dexterity: " + p.Dexterity;
-		damageStats.text = "Damage: " + p.DamageMin + " - " + p.DamageMax;
-		armorStats.text = "Armor: " + p.Armor;
-		goldStats.text = "Gold: " + (int)p.Gold;
+		nameStats.text = players[charNr].Name;
+		raceStats.text = players[charNr].PlayerRace + " " + players[charNr].Guilds[players[charNr].DefaultGuild].Name + " " + players[charNr].Guilds[players[charNr].DefaultGuild].Level;
+		lifeStats.text = "Life: " + players[charNr].CurrentLife + " / " + players[charNr].Life;
+		strengthStats.text = "Strength: " + players[charNr].Strength;
+		intelligenceStats.text = "Intelligence: " + players[charNr].Intelligence;
+		wisdomStats.text = "Wisdom: " + players[charNr].Wisdom;
+		constitutionStats.text = "Constitution: " + players[charNr].Constitution;
+		charismaStats.text = "Charisma: " + players[charNr].Charisma;
+		dexterityStats.text = "Dexterity: " + players[charNr].Dexterity;
+		// damage scaled by Strength/10 and at least 1, as the town shows it
+		int minDamageLowStrength = Mathf.RoundToInt (players[charNr].DamageMin * (players[charNr].Strength * 0.1f));
+		int maxDamageLowStrength = Mathf.RoundToInt (players[charNr].DamageMax * (players[charNr].Strength * 0.1f));
+		if (minDamageLowStrength <= 0) {
+			minDamageLowStrength = 1;
+		}
+		if (maxDamageLowStrength <= 0) {
+			maxDamageLowStrength = 1;
+		}
+		damageStats.text = "Damage: " + minDamageLowStrength + " - " + maxDamageLowStrength;
+		armorStats.text = "Armor: " + players[charNr].Armor;
 		for (int i = 0; i < equipedArmors.Length; i++) {
-			equipedArmors[i].gameObject.SetActive (p.EqupedItems[i].ID > 0);
-			equipedArmors[i].sprite = armors[p.EqupedItems[i].Picture];
+			equipedArmors[i].gameObject.SetActive (players[charNr].EqupedItems[i].ID > 0);
+			equipedArmors[i].sprite = armors[players[charNr].EqupedItems[i].Picture];
 		}
 		LoadSpritesWithArrows (charNr);
 		for (int i = 0; i < 6; i++) {
-			inventoryItemIcons[i].gameObject.SetActive (p.InventoryScrolledContor + i < p.InventoryContor);
+			inventoryItemIcons[i].gameObject.SetActive (players[charNr].InventoryScrolledContor + i < players[charNr].InventoryContor);
 		}
-		inventoryInfoBox.SetActive (p.InventoryContor > 0);
+		inventoryInfoBox.SetActive (players[charNr].InventoryContor > 0);
 		RefreshSkillBar ();
 	}
 
@@ -680,13 +692,12 @@ public partial class DungeonControllerScript : MonoBehaviour {
 	/// Removes the selected inventory item, keeping the selection and the window inside the list.
 	/// </summary>
 	void DungeonShiftItemsInInventory () {
-		Player p = players[charNumber];
-		for (int i = p.InventoryCurrentlySelected; i < p.InventoryContor - 1; i++) {
-			p.Inventory[i] = p.Inventory[i + 1];
+		for (int i = players[charNumber].InventoryCurrentlySelected; i < players[charNumber].InventoryContor - 1; i++) {
+			players[charNumber].Inventory[i] = players[charNumber].Inventory[i + 1];
 		}
-		p.InventoryContor--;
-		if (p.InventoryCurrentlySelected >= p.InventoryContor && p.InventoryCurrentlySelected > 0) p.InventoryCurrentlySelected--;
-		if (p.InventoryScrolledContor > 0) p.InventoryScrolledContor--;
+		players[charNumber].InventoryContor--;
+		if (players[charNumber].InventoryCurrentlySelected >= players[charNumber].InventoryContor && players[charNumber].InventoryCurrentlySelected > 0) players[charNumber].InventoryCurrentlySelected--;
+		if (players[charNumber].InventoryScrolledContor > 0) players[charNumber].InventoryScrolledContor--;
 		LoadInto3DTexts (charNumber);
 	}
 
@@ -695,13 +706,12 @@ public partial class DungeonControllerScript : MonoBehaviour {
 	/// a guild the member is in.
 	/// </summary>
 	bool DungeonAllStatsAreOkay (Items currentItem) {
-		Player p = players[charNumber];
-		if (p.Strength < currentItem.MinimumStrength || p.Intelligence < currentItem.MinimumIntelligence || p.Wisdom < currentItem.MinimumWisdom
-		    || p.Constitution < currentItem.MinimumConstitution || p.Charisma < currentItem.MinimumCharisma || p.Dexterity < currentItem.MinimumDexterity) {
+		if (players[charNumber].Strength < currentItem.MinimumStrength || players[charNumber].Intelligence < currentItem.MinimumIntelligence || players[charNumber].Wisdom < currentItem.MinimumWisdom
+		    || players[charNumber].Constitution < currentItem.MinimumConstitution || players[charNumber].Charisma < currentItem.MinimumCharisma || players[charNumber].Dexterity < currentItem.MinimumDexterity) {
 			return false;
 		}
-		for (int i = 0; i < p.Guilds.Length; i++) {
-			if (currentItem.GuildNameRequired != "None" && p.Guilds[i].Name == currentItem.GuildNameRequired && p.Guilds[i].Level < currentItem.GuildLeveRequired) return false;
+		for (int i = 0; i < players[charNumber].Guilds.Length; i++) {
+			if (currentItem.GuildNameRequired != "None" && players[charNumber].Guilds[i].Name == currentItem.GuildNameRequired && players[charNumber].Guilds[i].Level < currentItem.GuildLeveRequired) return false;
 		}
 		return true;
 	}
@@ -779,7 +789,12 @@ public partial class DungeonControllerScript : MonoBehaviour {
 			if (skill.icon > 0) {
 				skillBarIcons[i].sprite = skillsMaterials[skill.icon - 1];
 				fixedSkillIcons[i].sprite = skillsMaterials[skill.icon - 1];
-				skillBarIcons[i].color = skill.cdContorStarted ? Color.gray : Color.white;
+				if (skill.cdContorStarted) {
+					skillBarIcons[i].color = Color.gray;
+				}
+				else {
+					skillBarIcons[i].color = Color.white;
+				}
 			}
 		}
 	}

@@ -237,8 +237,18 @@ public class Player {
 		PlayerPrefs.SetInt (key + "Picture", item.Picture);
 		PlayerPrefs.SetString (key + "Name", item.Name);
 		PlayerPrefs.SetString (key + "Type", item.Type);
-		PlayerPrefs.SetInt (key + "IsCursed", item.IsCursed ? 1 : 0);
-		PlayerPrefs.SetInt (key + "IsIdentified", item.IsIdentified ? 1 : 0);
+		if (item.IsCursed) {
+			PlayerPrefs.SetInt (key + "IsCursed", 1);
+		}
+		else {
+			PlayerPrefs.SetInt (key + "IsCursed", 0);
+		}
+		if (item.IsIdentified) {
+			PlayerPrefs.SetInt (key + "IsIdentified", 1);
+		}
+		else {
+			PlayerPrefs.SetInt (key + "IsIdentified", 0);
+		}
 		PlayerPrefs.SetInt (key + "MinimumStrength", item.MinimumStrength);
 		PlayerPrefs.SetInt (key + "MinimumIntelligence", item.MinimumIntelligence);
 		PlayerPrefs.SetInt (key + "MinimumWisdom", item.MinimumWisdom);
@@ -254,7 +264,12 @@ public class Player {
 		PlayerPrefs.SetInt (key + "GiveArmor", item.GiveArmor);
 		PlayerPrefs.SetInt (key + "GiveMinimumDamage", item.MinimumDamage);
 		PlayerPrefs.SetInt (key + "GiveMaximumDamage", item.MaximumDamage);
-		PlayerPrefs.SetInt (key + "SeeInvisible", item.SeeInvisible ? 1 : 0);
+		if (item.SeeInvisible) {
+			PlayerPrefs.SetInt (key + "SeeInvisible", 1);
+		}
+		else {
+			PlayerPrefs.SetInt (key + "SeeInvisible", 0);
+		}
 		PlayerPrefs.SetString (key + "GuildNameRequired", item.GuildNameRequired);
 		PlayerPrefs.SetInt (key + "GuildLeveRequired", item.GuildLeveRequired);
 		PlayerPrefs.SetInt (key + "Price", item.Price);

@@ -73,8 +73,7 @@ public partial class TownControllerScript : MonoBehaviour
             damageStats.text = "Damage: " + minDamageLowStrength.ToString() + " - " + maxDamageLowStrength.ToString();
 			armorStats.text = "Armor: " + players[charNr].Armor.ToString();
 			// Integer arithmetic truncates, so small armour values show 0%. For example, Armor 25
-			// at highest guild level 2 gives 80*25 = 2000, then 2000 / 200 = 10%. If
-			// HighestGuildLevel returns 0, this divides by zero.
+			// at highest guild level 2 gives 80*25 = 2000, then 2000 / 200 = 10%.
 			int damageReceived = 80 * players[charNr].Armor / (100 * HighestGuildLevel(charNr));
 			
 			

@@ -251,7 +251,7 @@ public partial class TownControllerScript : MonoBehaviour {
 						float constTmp = ((40.0f - (float)(players[charNumber].Constitution * 2)) / 100.0f);
 						if(Random.value <= constTmp){
 							players[charNumber].Constitution -= 1;
-							PlayerPrefs.SetInt ("Party" + party + "_Char" + charNumber + "_Constitution", players[charNumber].Constitution);
+							PlayerPrefs.SetInt ("Party" + party + "_Constitution" + charNumber, players[charNumber].Constitution);
 							ressurectionFailedText.text = players[charNumber].Name + " lost 1 Constitution!";
 							RessFailedMessageBox.SetActive(true);
 						}
@@ -287,6 +287,10 @@ public partial class TownControllerScript : MonoBehaviour {
 				// Gold is saved before the resurrection roll, so the fee is spent even if the
 				// attempt fails.
 				PlayerPrefs.SetFloat("Party" + party + "_Char" + charNumber + "_Gold", players[charNumber].Gold);
+				totalGoldText.text = "Gold: " + (players[charNumber].Gold + players[charNumber].BankGold).ToString();
+				if(players[charNumber].Gold + players[charNumber].BankGold < 1000.0f){
+					totalGoldText.color = Color.red;
+				}
 				
 				if(RessurectionFailed(charNumber)){
 					players[charNumber].Complication = ((float)players[charNumber].Age / + (3.0f * ((float)players[charNumber].MaxAge * 365.0f)));
@@ -333,7 +337,7 @@ public partial class TownControllerScript : MonoBehaviour {
 						float constTmp = ((40.0f - (float)(players[charNumber].Constitution * 2)) / 100.0f);
 						if(Random.value <= constTmp){
 							players[charNumber].Constitution -= 1;
-							PlayerPrefs.SetInt ("Party" + party + "_Char" + charNumber + "_Constitution", players[charNumber].Constitution);
+							PlayerPrefs.SetInt ("Party" + party + "_Constitution" + charNumber, players[charNumber].Constitution);
 							ressurectionFailedText.text = players[charNumber].Name + " lost 1 Constitution!";
 							RessFailedMessageBox.SetActive(true);
 						}
@@ -525,18 +529,30 @@ public partial class TownControllerScript : MonoBehaviour {
 		// party counts 4 to 3, 3 to 2 and 2 to 1 each free exactly one slot.
 		if(howManyChars == 3){
 			portraitCharacter4.gameObject.SetActive(false);
+			portraitBank4.gameObject.SetActive(false);
+			portraitShop4.gameObject.SetActive(false);
+			portraitGuilds4.gameObject.SetActive(false);
+			portraitMorgue4.gameObject.SetActive(false);
 			plusSign4.gameObject.SetActive(true);
 			if(deadPortrait4Text.gameObject.activeSelf == true){
 				deadPortrait4Text.gameObject.SetActive(false);
 			}
 		}else if(howManyChars == 2){
 			portraitCharacter3.gameObject.SetActive(false);
+			portraitBank3.gameObject.SetActive(false);
+			portraitShop3.gameObject.SetActive(false);
+			portraitGuilds3.gameObject.SetActive(false);
+			portraitMorgue3.gameObject.SetActive(false);
 			plusSign3.gameObject.SetActive(true);
 			if(deadPortrait3Text.gameObject.activeSelf == true){
 				deadPortrait3Text.gameObject.SetActive(false);
 			}
 		}else if(howManyChars == 1){
 			portraitCharacter2.gameObject.SetActive(false);
+			portraitBank2.gameObject.SetActive(false);
+			portraitShop2.gameObject.SetActive(false);
+			portraitGuilds2.gameObject.SetActive(false);
+			portraitMorgue2.gameObject.SetActive(false);
 			plusSign2.gameObject.SetActive(true);
 			if(deadPortrait2Text.gameObject.activeSelf == true){
 				deadPortrait2Text.gameObject.SetActive(false);

@@ -27,6 +27,16 @@ public class CreationTests
 	}
 
 	[Fact]
+	public void TheFourthMemberCannotAddAFifth()
+	{
+		Play p = new Play();
+		p.Do("click NewQuad");
+		for (int i = 0; i < 4; i++) p.Do("type NameInputField M" + i, "click NextQuad", "click NextQuad", "click NextQuad", "click AddNewCharQuad");
+		Assert.Contains("scene: New4Guilds", p.Show());
+		Assert.Equal(3, Play.Int("Party1_CharacterNumber"));
+	}
+
+	[Fact]
 	public void BackingOutOfTheFirstMemberUndoesThePartyCounters()
 	{
 		Play p = Play.Party("Ann");

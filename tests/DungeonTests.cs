@@ -25,7 +25,10 @@ public class DungeonTests
 		Assert.Contains("NameStats: Ann", shown);
 		Assert.Contains("PortraitStats2: Portraits0", shown);
 		Assert.False(Play.Active("PortraitStats3"));
-		Assert.Contains("PortraitMenu", p.Do("click MainPortrait", "show"));
+		Dungeon(p).players[0].DamageMax = 5;
+		shown = p.Do("click MainPortrait", "show");
+		Assert.Contains("PortraitMenu", shown);
+		Assert.Contains("DamageStats: Damage: 1 - 4", shown);
 		Assert.DoesNotContain("PortraitMenu", p.Do("click FrameXClose", "show"));
 	}
 

@@ -1,5 +1,5 @@
-// Stand-in for the Soomla store: not Soomla, and a billing stand-in. It keeps the goods it is given and
-// answers unpaid: nothing is bought through it.
+// Stand-in for the Soomla store: not Soomla. It keeps the goods the game registers at start; the game
+// buys nothing through it, so it has no purchase call and takes no payment.
 using System.Collections.Generic;
 
 namespace Soomla.Store
@@ -17,26 +17,15 @@ namespace Soomla.Store
 
 	public class PurchaseWithMarket : PurchaseType
 	{
-		public string ProductId;
-		public double Price;
-		public PurchaseWithMarket(string productId, double price) { ProductId = productId; Price = price; }
+		public PurchaseWithMarket(string productId, double price) { }
 	}
 
-	public class VirtualItem
-	{
-		public string Name, Description, ItemId;
-		public VirtualItem(string name, string description, string itemId) { Name = name; Description = description; ItemId = itemId; }
-	}
+	public class VirtualCurrency { }
 
-	public class VirtualCurrency : VirtualItem
+	public abstract class VirtualGood
 	{
-		public VirtualCurrency(string name, string description, string itemId) : base(name, description, itemId) { }
-	}
-
-	public abstract class VirtualGood : VirtualItem
-	{
-		public PurchaseType PurchaseType;
-		protected VirtualGood(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId) { PurchaseType = purchaseType; }
+		public string ItemId;
+		protected VirtualGood(string name, string description, string itemId, PurchaseType purchaseType) { ItemId = itemId; }
 	}
 
 	public class SingleUseVG : VirtualGood
@@ -44,15 +33,9 @@ namespace Soomla.Store
 		public SingleUseVG(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId, purchaseType) { }
 	}
 
-	public class VirtualCurrencyPack : VirtualItem
-	{
-		public VirtualCurrencyPack(string name, string description, string itemId) : base(name, description, itemId) { }
-	}
+	public class VirtualCurrencyPack { }
 
-	public class VirtualCategory
-	{
-		public string Name;
-	}
+	public class VirtualCategory { }
 
 	public static class SoomlaStore
 	{

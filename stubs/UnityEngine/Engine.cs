@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float time;
 		public static float step = 0.02f;
 		public static string loadedLevelName = "";
-		public static int loadedLevel;
 		public static string pendingLevel;
 		public static bool quitRequested;
 		public static readonly List<string> sounds = new List<string>();

@@ -71,10 +71,6 @@ namespace UnityEngine
 		internal bool keep;
 		bool active = true;
 		public Transform transform { get; private set; }
-		public string tag = "Untagged";
-		public int layer;
-
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
@@ -154,8 +150,7 @@ namespace UnityEngine
 	}
 
 	public class Coroutine { }
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		public float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }

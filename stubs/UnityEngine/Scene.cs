@@ -4,13 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, System.Collections.IEnumerable
+	public class Transform : Component
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 position;
-		public Vector3 localPosition { get { return position; } set { position = value; } }
-		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Transform parent {
 			get { return parentTransform; }
 			set {
@@ -19,9 +17,6 @@ namespace UnityEngine
 				if (value) value.children.Add(this);
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public System.Collections.IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
@@ -38,7 +33,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get { return Engine.loadedLevelName; } }
-		public static int loadedLevel { get { return Engine.loadedLevel; } }
 		/// The host loads the scene after the frame.
 		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
 		public static void Quit() { Engine.quitRequested = true; }
@@ -73,7 +67,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CameraClearFlags { Skybox, SolidColor, Depth, Nothing }
+	public enum CameraClearFlags { SolidColor }
 
 	/// A fixed scale of 100 screen pixels to a world unit.
 	public class Camera : Behaviour
@@ -97,7 +91,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material;
-		public bool enabled = true;
 	}
 	public class MeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer

@@ -9,17 +9,12 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
-		public static Vector3 zero { get { return new Vector3(); } }
-		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
 	}
 
@@ -70,13 +65,11 @@ namespace UnityEngine
 		/// The host or a test may seed it, so a run can be repeated.
 		public static System.Random source = new System.Random();
 		public static float value { get { return (float)source.NextDouble(); } }
-		public static int Range(int min, int max) { return source.Next(min, max); }
 	}
 
 	public static class Time
 	{
 		public static float deltaTime { get { return Engine.step; } }
-		public static float time { get { return Engine.time; } }
 	}
 
 	public static class Screen
@@ -90,5 +83,5 @@ namespace UnityEngine
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 	}
 
-	public enum KeyCode { None, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, Return, Space }
+	public enum KeyCode { None, Escape }
 }
