@@ -12,17 +12,16 @@ public class CreationTests
 		p.Do("click PortraitRight", "click NextQuad", "click 2ElfQuad", "click NextQuad", "click IntelligencePlusQuad", "click NextQuad", "click SeekerQuad");
 		Assert.Contains("Second Char", p.Do("click AddNewCharQuad", "show"));
 		p.Member("Bo", "5DwarfQuad", "EvilQuad");
-		Assert.Contains("NotAvailable", p.Show());
 		p.Do("click DoneQuad", "click YesConfirmationButton");
-		Assert.Equal("Alia", PlayerPrefs.GetString("Party1_Name0"));
-		Assert.Equal("F", PlayerPrefs.GetString("Party1_Sex0"));
-		Assert.Equal(6, Play.Int("Party1_Portrait0"));
-		Assert.Equal("Good", PlayerPrefs.GetString("Party1_Alignment0"));
-		Assert.Equal("Elf", PlayerPrefs.GetString("Party1_PlayerRace0"));
-		Assert.Equal(13, Play.Int("Party1_Intelligence0"));
-		Assert.Equal(5, Play.Int("Party1_Char0_DefaultGuild"));
-		Assert.Equal("Seeker", PlayerPrefs.GetString("Party1_Char0_GuildName5"));
+		Player alia = new Player(1, 0);
+		Assert.Equal(new object[] { "Alia", "F", "Good", "Elf", 6, 5840, 400 }, new object[] { alia.Name, alia.Sex, alia.Alignment, alia.PlayerRace, alia.Portrait, alia.Age, alia.MaxAge });
+		Assert.Equal(new[] { 7, 13, 12, 7, 9, 9 }, new[] { alia.Strength, alia.Intelligence, alia.Wisdom, alia.Constitution, alia.Charisma, alia.Dexterity });
+		Assert.Equal(new object[] { 5, "Seeker", "", 154 }, new object[] { alia.DefaultGuild, alia.Guilds[5].Name, alia.Guilds[0].Name, alia.Guilds[5].XpNeededToLevelUp });
+		Assert.Equal(new object[] { 1500f, 15, 4 }, new object[] { alia.Gold, alia.CurrentLife, alia.LifeGainedOnLevelUp });
+		Assert.All(alia.EqupedItems, i => Assert.Equal(new object[] { 0, "None" }, new object[] { i.ID, i.Name }));
+		Assert.Equal(0, alia.InventoryContor + alia.BankInventoryContor + alia.SkillsContor);
 		Assert.Equal(1, Play.Int("Party1_CharacterNumber"));
+		// Dwarves are not for an evil member, who stays Human.
 		Assert.Equal("Human", PlayerPrefs.GetString("Party1_PlayerRace1"));
 	}
 

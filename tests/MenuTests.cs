@@ -51,7 +51,7 @@ public class MenuTests
 		p.Do("click NoButton");
 		Assert.Equal(1, Play.Int("RealPartyNumberContor"));
 		p.Do("click ResetQuad", "click YesButton");
-		Assert.False(PlayerPrefs.HasKey("Party1_Name0"));
+		Assert.DoesNotContain("Party1_Name0", PlayerPrefs.Keys);
 		Assert.Equal(0, Play.Int("RealPartyNumberContor"));
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("MusicVolume"));
 		PlayerPrefs.Load();

@@ -75,7 +75,6 @@ namespace PreviewLabs
 		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
 		public static void SetBool(string key, bool value) { Values[key] = value; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 	}
