@@ -20,7 +20,7 @@ public class GameHost
 	public bool quit;
 
 	static readonly Regex startsInactive = new Regex("(Clicked|MessageBox|Menu|Panel|SubMenu|NotAvailable)$|^[Mm]ovingItem");
-	static readonly Type[] filled = { typeof(GameObject), typeof(Transform), typeof(RectTransform), typeof(TextMesh), typeof(Text), typeof(Image),
+	static readonly Type[] filled = { typeof(GameObject), typeof(Transform), typeof(RectTransform), typeof(TextMesh), typeof(Text),
 		typeof(SpriteRenderer), typeof(Slider), typeof(Toggle), typeof(InputField), typeof(Camera), typeof(Sprite), typeof(Material), typeof(AudioClip) };
 
 	public GameHost(string dataFolder)
@@ -253,7 +253,7 @@ public class GameHost
 		List<string> open = new List<string>();
 		foreach (GameObject go in Engine.objects.Where(o => o.activeInHierarchy)) {
 			string value = go.GetComponent<TextMesh>()?.text ?? go.GetComponent<Text>()?.text ?? go.GetComponent<InputField>()?.text
-				?? go.GetComponent<SpriteRenderer>()?.sprite?.name ?? go.GetComponent<Image>()?.sprite?.name ?? go.GetComponent<Renderer>()?.material?.name
+				?? go.GetComponent<SpriteRenderer>()?.sprite?.name ?? go.GetComponent<Renderer>()?.material?.name
 				?? go.GetComponent<Slider>()?.value.ToString(CultureInfo.InvariantCulture) ?? go.GetComponent<Toggle>()?.isOn.ToString();
 			SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
 			if (sprite && sprite.sprite && sprite.color.r + sprite.color.g + sprite.color.b < 3) value += " (grey)";

@@ -4,13 +4,6 @@ namespace UnityEngine.UI
 	public class Text : Behaviour
 	{
 		public string text = "";
-		public Color color = Color.white;
-	}
-
-	public class Image : Behaviour
-	{
-		public Sprite sprite;
-		public Color color = Color.white;
 	}
 
 	public class Slider : Behaviour
