@@ -232,23 +232,23 @@ public class Player {
 		                  PlayerPrefs.GetInt (key + "Price"));
 	}
 
+	/// <summary>
+	/// A flag as the save keeps it: 1 for true, 0 for false.
+	/// </summary>
+	static int FlagValue (bool flag) {
+		if (flag) {
+			return 1;
+		}
+		return 0;
+	}
+
 	static void SaveItem (string key, Items item) {
 		PlayerPrefs.SetInt (key + "ID", item.ID);
 		PlayerPrefs.SetInt (key + "Picture", item.Picture);
 		PlayerPrefs.SetString (key + "Name", item.Name);
 		PlayerPrefs.SetString (key + "Type", item.Type);
-		if (item.IsCursed) {
-			PlayerPrefs.SetInt (key + "IsCursed", 1);
-		}
-		else {
-			PlayerPrefs.SetInt (key + "IsCursed", 0);
-		}
-		if (item.IsIdentified) {
-			PlayerPrefs.SetInt (key + "IsIdentified", 1);
-		}
-		else {
-			PlayerPrefs.SetInt (key + "IsIdentified", 0);
-		}
+		PlayerPrefs.SetInt (key + "IsCursed", FlagValue (item.IsCursed));
+		PlayerPrefs.SetInt (key + "IsIdentified", FlagValue (item.IsIdentified));
 		PlayerPrefs.SetInt (key + "MinimumStrength", item.MinimumStrength);
 		PlayerPrefs.SetInt (key + "MinimumIntelligence", item.MinimumIntelligence);
 		PlayerPrefs.SetInt (key + "MinimumWisdom", item.MinimumWisdom);
@@ -264,12 +264,7 @@ public class Player {
 		PlayerPrefs.SetInt (key + "GiveArmor", item.GiveArmor);
 		PlayerPrefs.SetInt (key + "GiveMinimumDamage", item.MinimumDamage);
 		PlayerPrefs.SetInt (key + "GiveMaximumDamage", item.MaximumDamage);
-		if (item.SeeInvisible) {
-			PlayerPrefs.SetInt (key + "SeeInvisible", 1);
-		}
-		else {
-			PlayerPrefs.SetInt (key + "SeeInvisible", 0);
-		}
+		PlayerPrefs.SetInt (key + "SeeInvisible", FlagValue (item.SeeInvisible));
 		PlayerPrefs.SetString (key + "GuildNameRequired", item.GuildNameRequired);
 		PlayerPrefs.SetInt (key + "GuildLeveRequired", item.GuildLeveRequired);
 		PlayerPrefs.SetInt (key + "Price", item.Price);
