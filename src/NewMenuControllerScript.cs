@@ -478,11 +478,15 @@ public class NewMenuControllerScript : MonoBehaviour
 	
 	/// <summary>
 	/// Only this method copies the typed text into charName, so the input field must call it for a
-	/// typed name to be saved.
+	/// typed name to be saved. A cleared field keeps the default shown in the placeholder.
 	/// </summary>
 	public void GetNameFromInputField()
 	{
 		charName = nameInputField.text;
+		if (charName=="")
+		{
+			charName = namePlaceholder.text;
+		}
 	}
 	
 	public void ReturnFromHelpPanel()
