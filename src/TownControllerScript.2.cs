@@ -75,12 +75,11 @@ public partial class TownControllerScript : MonoBehaviour {
 				if(i == 0 && !skillsSubMenuFixedSelected.activeSelf){
 					skillsSubMenuAllSelected.transform.position = new Vector3(skillsAllIcons[0].transform.position.x, skillsAllIcons[0].transform.position.y, -5f);
 					if(!skillsSubMenuAllSelected.gameObject.activeSelf) skillsSubMenuAllSelected.SetActive(true);
-					// Text here is taken from Skills[skillslt + scroll + 5], not from slot 0, so
-					// skillslt must be a valid lower-row offset for this lookup to stay in range.
-					skillSubMenuName3DText.text = players[charNr].Skills[skillslt + SkillsScrolledContor[charNumber] + 5].name;
-					skillSubMenuRank3DText.text = "Rank: " + players[charNr].Skills[skillslt + SkillsScrolledContor[charNumber] + 5].rank.ToString();
-					skillSubMenuCooldown3DText.text = "Cooldown: " + players[charNr].Skills[skillslt + SkillsScrolledContor[charNumber] + 5].cd.ToString("F2") + " seconds";
-					ShowNewSkillMessageBox(players[charNr].Skills[skillslt + SkillsScrolledContor[charNumber] + 5], false, false);
+					// The texts are the highlighted slot 0's skill.
+					skillSubMenuName3DText.text = players[charNr].Skills[i + SkillsScrolledContor[charNumber] + 5].name;
+					skillSubMenuRank3DText.text = "Rank: " + players[charNr].Skills[i + SkillsScrolledContor[charNumber] + 5].rank.ToString();
+					skillSubMenuCooldown3DText.text = "Cooldown: " + players[charNr].Skills[i + SkillsScrolledContor[charNumber] + 5].cd.ToString("F2") + " seconds";
+					ShowNewSkillMessageBox(players[charNr].Skills[i + SkillsScrolledContor[charNumber] + 5], false, false);
 				}
 			}
 		}
