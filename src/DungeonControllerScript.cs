@@ -556,12 +556,16 @@ public partial class DungeonControllerScript : MonoBehaviour {
 
 
 			//Now in case the selected item is past the end of the inventory that is left over we move the selection back by one
-			if (players[charNumber].InventoryScrolledContor + players[charNumber].InventoryCurrentlySelected +1 > players[charNumber].InventoryContor) {
+			if (players[charNumber].InventoryCurrentlySelected +1 > players[charNumber].InventoryContor) {
 				players[charNumber].InventoryCurrentlySelected -= 1;
 			}
 			//after removing the slot lower the scrolled item by one so it won't be stuck in the same place while moving
 			if (players[charNumber].InventoryScrolledContor > 0) {//if there is no need to scroll since there are only 5 items or less, they never got scrolled and scrolled item is 0
 				players[charNumber].InventoryScrolledContor -= 1;
+			}
+			//a selection on the last icon moves back with the window, so it stays on the six icons
+			if (players[charNumber].InventoryCurrentlySelected - players[charNumber].InventoryScrolledContor > 5) {
+				players[charNumber].InventoryCurrentlySelected -= 1;
 			}
 			// Repositions the highlight to the corrected selection and reloads the icons.
 			DungeonSetNewSelectedItemInInventory(players[charNumber].InventoryCurrentlySelected-players[charNumber].InventoryScrolledContor);
@@ -689,7 +693,8 @@ public partial class DungeonControllerScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Removes the selected inventory item, keeping the selection and the window inside the list.
+	/// Removes the selected inventory item, keeping the window inside the list and the selection
+	/// inside the window.
 	/// </summary>
 	void DungeonShiftItemsInInventory () {
 		for (int i = players[charNumber].InventoryCurrentlySelected; i < players[charNumber].InventoryContor - 1; i++) {
@@ -698,6 +703,7 @@ public partial class DungeonControllerScript : MonoBehaviour {
 		players[charNumber].InventoryContor--;
 		if (players[charNumber].InventoryCurrentlySelected >= players[charNumber].InventoryContor && players[charNumber].InventoryCurrentlySelected > 0) players[charNumber].InventoryCurrentlySelected--;
 		if (players[charNumber].InventoryScrolledContor > 0) players[charNumber].InventoryScrolledContor--;
+		if (players[charNumber].InventoryCurrentlySelected - players[charNumber].InventoryScrolledContor > 5) players[charNumber].InventoryCurrentlySelected--;
 		LoadInto3DTexts (charNumber);
 	}
 

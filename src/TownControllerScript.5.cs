@@ -594,12 +594,16 @@ public partial class TownControllerScript : MonoBehaviour {
 		players [charNumber].InventoryContor--;
 
 		// If the selection would now point past the last item, it moves up one.
-		if (players [charNumber].InventoryScrolledContor + players [charNumber].InventoryCurrentlySelected + 1 > players [charNumber].InventoryContor) {
+		if (players [charNumber].InventoryCurrentlySelected + 1 > players [charNumber].InventoryContor) {
 			players [charNumber].InventoryCurrentlySelected--;
 		}
 		// Scrolling back one keeps the visible window filled from the end of the list.
 		if (players [charNumber].InventoryScrolledContor > 0) {
 			players [charNumber].InventoryScrolledContor--;
+		}
+		// A selection on the last icon moves back with the window, so it stays on the six icons.
+		if (players [charNumber].InventoryCurrentlySelected - players [charNumber].InventoryScrolledContor > 5) {
+			players [charNumber].InventoryCurrentlySelected--;
 		}
 
 		// Only icons for existing items are refreshed. Slots beyond InventoryContor are hidden

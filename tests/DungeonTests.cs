@@ -109,6 +109,14 @@ public class DungeonTests
 		Assert.Equal(new[] { 5, 7, 1, 6 }, new[] { ann.InventoryContor, bob.InventoryContor, bob.InventoryScrolledContor, bob.InventoryCurrentlySelected });
 		Assert.Same(given, bob.Inventory[6]);
 		Assert.Null(d.movingItem);
+		// Given from the last icon of a scrolled window, the selection stays on the icons.
+		for (int i = 5; i < 9; i++) ann.Inventory[i] = bob.Inventory[i - 5];
+		ann.InventoryContor = 9;
+		p.Do("drag InventoryBox -40", "click InventoryItem6");
+		given = ann.Inventory[6];
+		p.Do("drag InventoryBox 0 100 onto PortraitStats2");
+		Assert.Equal(new[] { 8, 0, 5 }, new[] { ann.InventoryContor, ann.InventoryScrolledContor, ann.InventoryCurrentlySelected });
+		Assert.Same(given, bob.Inventory[7]);
 	}
 
 	[Fact]
