@@ -231,35 +231,35 @@ public partial class TownControllerScript : MonoBehaviour
 				equipedArmors[(int)ItemType.Necklace].gameObject.SetActive(true);
 				equipedArmors[(int)ItemType.Necklace].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Necklace].Picture];
 			}
-			if (players[charNr].EqupedItems[(int)ItemType.Potion1].ID <= 0)
+			if (players[charNr].EqupedItems[(int)ItemType.Legs].ID <= 0)
 			{
-				equipedArmors[(int)ItemType.Potion1].gameObject.SetActive(false);
+				equipedArmors[(int)ItemType.Legs].gameObject.SetActive(false);
 			}
 
 			else
 			{
-				equipedArmors[(int)ItemType.Potion1].gameObject.SetActive(true);
-				equipedArmors[(int)ItemType.Potion1].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Potion1].Picture];
+				equipedArmors[(int)ItemType.Legs].gameObject.SetActive(true);
+				equipedArmors[(int)ItemType.Legs].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Legs].Picture];
 			}
-			if (players[charNr].EqupedItems[(int)ItemType.Potion2].ID <= 0)
+			if (players[charNr].EqupedItems[(int)ItemType.Hands].ID <= 0)
 			{
-				equipedArmors[(int)ItemType.Potion2].gameObject.SetActive(false);
-			}
-
-			else
-			{
-				equipedArmors[(int)ItemType.Potion2].gameObject.SetActive(true);
-				equipedArmors[(int)ItemType.Potion2].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Potion2].Picture];
-			}
-			if (players[charNr].EqupedItems[(int)ItemType.Scroll1].ID <= 0)
-			{
-				equipedArmors[(int)ItemType.Scroll1].gameObject.SetActive(false);
+				equipedArmors[(int)ItemType.Hands].gameObject.SetActive(false);
 			}
 
 			else
 			{
-				equipedArmors[(int)ItemType.Scroll1].gameObject.SetActive(true);
-				equipedArmors[(int)ItemType.Scroll1].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Scroll1].Picture];
+				equipedArmors[(int)ItemType.Hands].gameObject.SetActive(true);
+				equipedArmors[(int)ItemType.Hands].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Hands].Picture];
+			}
+			if (players[charNr].EqupedItems[(int)ItemType.Ring2].ID <= 0)
+			{
+				equipedArmors[(int)ItemType.Ring2].gameObject.SetActive(false);
+			}
+
+			else
+			{
+				equipedArmors[(int)ItemType.Ring2].gameObject.SetActive(true);
+				equipedArmors[(int)ItemType.Ring2].sprite = armors[players[charNr].EqupedItems[(int)ItemType.Ring2].Picture];
 			}
 			
 		}
