@@ -475,12 +475,12 @@ public partial class TownControllerScript : MonoBehaviour {
 	/// with one character, no dungeon and no cursor.
 	/// </summary>
 	private void kickCurrentCharFromTownParty(int charNr){
-		int tmpPartyControl = PlayerPrefs.GetInt ("RealPartyNumberContor");
+		int tmpPartyContor = PlayerPrefs.GetInt ("RealPartyNumberContor");
 		int tmpParty = PlayerPrefs.GetInt ("Party");
 		PlayerPrefs.SetInt("Party", tmpParty + 1);
 
-		PlayerPrefs.SetInt ("RealPartyNumberContor", tmpPartyControl + 1);
-		PlayerPrefs.SetInt ("RealPartyNumber_" + (tmpPartyControl + 1), tmpParty + 1);
+		PlayerPrefs.SetInt ("RealPartyNumberContor", tmpPartyContor + 1);
+		PlayerPrefs.SetInt ("RealPartyNumber_" + (tmpPartyContor + 1), tmpParty + 1);
 
 		PlayerPrefs.SetInt ("Party" + (tmpParty + 1) + "_newParty", 1);
 		

@@ -89,23 +89,23 @@ public partial class TownControllerScript : MonoBehaviour
 				// This is the total XP curve for the next level, before the race modifier. For
 				// nextLevel 3 with a guild modifier of 1: 88.09021*9 + 45.45454*5 - 0.264 ≈ 792.81
 				// + 227.27 - 0.26 ≈ 1019.8.
-				float expereianceFOrNext = 88.09021f * Mathf.Pow(nextLevel,2f) * players[charNr].GuildExperianceModifier + 45.45454f * ( nextLevel *2-1) - 0.264f;
+				float experienceForNext = 88.09021f * Mathf.Pow(nextLevel,2f) * players[charNr].GuildExperianceModifier + 45.45454f * ( nextLevel *2-1) - 0.264f;
 				// The race modifier scales the whole curve. Subtracting XpNeededToLevelUp then
 				// leaves only the part still owed for the next level, and the pinned XP is
 				// compared against that part.
-				expereianceFOrNext = expereianceFOrNext * players[charNr].RaceExperianceModifier - players[charNr].Guilds[players[charNr].DefaultGuild].XpNeededToLevelUp;
-				int xpADjust = Mathf.RoundToInt(expereianceFOrNext) - 1;
+				experienceForNext = experienceForNext * players[charNr].RaceExperianceModifier - players[charNr].Guilds[players[charNr].DefaultGuild].XpNeededToLevelUp;
+				int xpAdjust = Mathf.RoundToInt(experienceForNext) - 1;
 
 							
 
-				if (players[charNr].Guilds[players[charNr].DefaultGuild].PinnedXP >= xpADjust)
+				if (players[charNr].Guilds[players[charNr].DefaultGuild].PinnedXP >= xpAdjust)
 				{
 					xp1Stats.text = "Pinned!";
 					
 				}
 				else
 				{
-					xp1Stats.text = "PinnedXp: " + players[charNr].Guilds[players[charNr].DefaultGuild].PinnedXP.ToString() + " / " + xpADjust.ToString();
+					xp1Stats.text = "PinnedXp: " + players[charNr].Guilds[players[charNr].DefaultGuild].PinnedXP.ToString() + " / " + xpAdjust.ToString();
 				}
 			}
 			else
@@ -626,7 +626,7 @@ public partial class TownControllerScript : MonoBehaviour
 	/// </summary>
 	private void CalculateAllLevelsForNoCostRessurection(int chNr)
 	{
-		bool isComingHome = true;
+		bool isLowLevel = true;
 		int totalLevel = 0;
 		for (int i = 0; i < 12; i++)
 		{
@@ -634,11 +634,11 @@ public partial class TownControllerScript : MonoBehaviour
 			
 			if (totalLevel > 23)
 			{
-				isComingHome = false;
+				isLowLevel = false;
 				break;
 			}
 		}
-		if (isComingHome == true)
+		if (isLowLevel == true)
 		{
 			lowLevelNoGoldText.gameObject.SetActive(true);
 		}else
