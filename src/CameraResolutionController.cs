@@ -7,7 +7,7 @@ public class CameraResolutionController : MonoBehaviour {
 		var targetAspect = 2f/3f;
         // Example: a 9:16 screen gives 0.5625 / 0.667 ≈ 0.84, so the view is 84% tall and starts
         // at y ≈ 0.08.
-        var windowaspect = ((float)Screen.width) / ((float)Screen.height);
+        var windowaspect = (float)Screen.width / Screen.height;
 
         // current viewport height should be scaled by this amount
         float scaleheight = windowaspect / targetAspect;

@@ -194,7 +194,7 @@ public partial class TownControllerScript : MonoBehaviour {
 					// It becomes the chance that the next successful attempt costs stat points.
 					// Example: Age 10950 and MaxAge 60 give 10950 / (3 * 60 * 365) = 10950 / 65700
 					// ≈ 0.167.
-					players[charNumber].Complication = ((float)players[charNumber].Age / + (3.0f * ((float)players[charNumber].MaxAge * 365.0f)));
+					players[charNumber].Complication = players[charNumber].Age / (3.0f * (players[charNumber].MaxAge * 365.0f));
 					if(strComplicationText.gameObject.activeSelf == true){
 						strComplicationText.gameObject.SetActive(false);
 					}
@@ -248,7 +248,7 @@ public partial class TownControllerScript : MonoBehaviour {
 					// negative, so no loss happens. Con 1 is never reduced, so Constitution stays
 					// at least 1.
 					if(players[charNumber].Constitution > 1 && complicationFailed == true){
-						float constTmp = ((40.0f - (float)(players[charNumber].Constitution * 2)) / 100.0f);
+						float constTmp = ((40.0f - players[charNumber].Constitution * 2) / 100.0f);
 						if(Random.value <= constTmp){
 							players[charNumber].Constitution -= 1;
 							PlayerPrefs.SetInt ("Party" + party + "_Constitution" + charNumber, players[charNumber].Constitution);
@@ -293,7 +293,7 @@ public partial class TownControllerScript : MonoBehaviour {
 				}
 				
 				if(RessurectionFailed(charNumber)){
-					players[charNumber].Complication = ((float)players[charNumber].Age / + (3.0f * ((float)players[charNumber].MaxAge * 365.0f)));
+					players[charNumber].Complication = players[charNumber].Age / (3.0f * (players[charNumber].MaxAge * 365.0f));
 					if(strComplicationText.gameObject.activeSelf == true){
 						strComplicationText.gameObject.SetActive(false);
 					}
@@ -334,7 +334,7 @@ public partial class TownControllerScript : MonoBehaviour {
 					}
 					
 					if(players[charNumber].Constitution > 1 && complicationFailed == true){
-						float constTmp = ((40.0f - (float)(players[charNumber].Constitution * 2)) / 100.0f);
+						float constTmp = ((40.0f - players[charNumber].Constitution * 2) / 100.0f);
 						if(Random.value <= constTmp){
 							players[charNumber].Constitution -= 1;
 							PlayerPrefs.SetInt ("Party" + party + "_Constitution" + charNumber, players[charNumber].Constitution);
