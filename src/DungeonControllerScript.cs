@@ -589,7 +589,7 @@ public partial class DungeonControllerScript : MonoBehaviour {
 				if (players[charNumber].InventoryContor < 2) {
 					inventoryItemIcons[1].gameObject.SetActive(false);
 				}
-				if (players[charNumber].InventoryContor < 1 && players[charNumber].InventoryContor <= 0) {
+				if (players[charNumber].InventoryContor < 1) {
 					inventoryItemIcons[0].gameObject.SetActive(false);
 					inventoryInfoBox.SetActive(false);
 				}

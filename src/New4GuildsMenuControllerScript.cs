@@ -809,7 +809,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+0+"_GuildName"+k,thisCharGuilds[k]);	
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char0_GuildName"+k,thisCharGuilds[k]);	
 					
 					// Every slot except the chosen one is empty, so this runs once and stores the
 					// chosen guild's index. If several slots were filled, the last one would win.
@@ -846,7 +846,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+1+"_GuildName"+k,thisCharGuilds[k]);
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char1_GuildName"+k,thisCharGuilds[k]);
 					
 					if(thisCharGuilds[k] != string.Empty)
 					{
@@ -873,7 +873,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+2+"_GuildName"+k,thisCharGuilds[k]);
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char2_GuildName"+k,thisCharGuilds[k]);
 					
 					if(thisCharGuilds[k] != string.Empty)
 					{
@@ -943,7 +943,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+0+"_GuildName"+k,thisCharGuilds[k]);	
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char0_GuildName"+k,thisCharGuilds[k]);	
 					
 					if(thisCharGuilds[k] != string.Empty)
 					{
@@ -970,7 +970,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+1+"_GuildName"+k,thisCharGuilds[k]);
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char1_GuildName"+k,thisCharGuilds[k]);
 					
 					if(thisCharGuilds[k] != string.Empty)
 					{
@@ -997,7 +997,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+2+"_GuildName"+k,thisCharGuilds[k]);
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char2_GuildName"+k,thisCharGuilds[k]);
 					
 					if(thisCharGuilds[k] != string.Empty)
 					{
@@ -1024,7 +1024,7 @@ public class New4GuildsMenuControllerScript : MonoBehaviour
 			{
 				for(int k =0; k <thisCharGuilds.Length;k++)
 				{
-					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char"+3+"_GuildName"+k,thisCharGuilds[k]);
+					PreviewLabs.PlayerPrefs.SetString("Party"+party+"_Char3_GuildName"+k,thisCharGuilds[k]);
 					
 					if(thisCharGuilds[k] != string.Empty)
 					{

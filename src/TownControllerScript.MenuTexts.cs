@@ -628,7 +628,7 @@ public partial class TownControllerScript : MonoBehaviour
 	{
 		bool isLowLevel = true;
 		int totalLevel = 0;
-		for (int i = 0; i < 12; i++)
+		for (int i = 0; i < players[chNr].Guilds.Length; i++)
 		{
 			totalLevel = totalLevel + players[chNr].Guilds[i].Level;
 			
