@@ -751,7 +751,7 @@ public partial class DungeonControllerScript : MonoBehaviour {
 
 	public void RefreshPortraits () {
 		GameObject[] portraitStats = { portraitStats1, portraitStats2, portraitStats3, portraitStats4 };
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < portraitStats.Length; i++) {
 			portraitStats[i].SetActive (i < howManyChars);
 			if (i < howManyChars) portraitStats[i].GetComponent<Renderer>().material = portraits[players[i].Portrait];
 		}
